@@ -1,0 +1,12 @@
+namespace OblaLio.LorlaLin
+{
+    using System.Collections.Generic;
+    using AnsysModelingInterfaces;
+
+    public interface IAnalysisMeshFaceSettingFactory
+    {
+        IAnalysisMeshFaceSettings GetSettings(INominalFace faces);
+        IAnalysisMeshFaceSettings GetSettings(ICollection<INominalFace> faces);
+        IAnalysisMeshFaceSettings Create(IPart parent, ICollection<INominalFace> nomFaces);
+    }
+}

@@ -1,0 +1,4 @@
+namespace OblaLio.AnsysMeshDisplay
+{
+    public delegate void NotifyMeshFinishedHandler(object sender, MeshGraphicsEventArgs e);
+}

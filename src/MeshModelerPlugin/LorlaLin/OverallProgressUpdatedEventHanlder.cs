@@ -1,0 +1,4 @@
+namespace LorlaLin
+{
+    public delegate void OverallProgressUpdatedHandler(object sender, OverallProgressEventArgs e);
+}

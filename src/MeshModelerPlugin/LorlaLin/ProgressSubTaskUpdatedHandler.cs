@@ -1,0 +1,4 @@
+namespace LorlaLin
+{
+    public delegate void ProgressSubTaskUpdatedHandler(object sender, ProgressSubTaskUpdatedEventArgs e);
+}
