@@ -3,7 +3,6 @@ namespace LorlaLin
     using Ansys.Common.Interop.AnsCoreObjects;
     using Ansys.Common.Interop.AnsMeshingDriver;
     using Ansys.Common.Interop.AnsStdObjects;
-    using Ansys.Common.Interop.DSMathTypes;
     using Ansys.Common.Interop.DSPartMgr;
     using Ansys.Common.Interop.DSPartMgrTypes;
     using Ansys.Common.Interop.AnsysBRep;

@@ -3,16 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using OblaLio.Collections;
 using System.Collections;
-using OblaLio.MelmedexModelingInterfaces.ComponentReferences;
-using Melmedex.Mesh;
-using OblaLio.AnalysisUtils;
+using OblaLio.AnsysModelingInterfaces.ComponentReferences;
 
 namespace OblaLio.LorlaLin
 {
     /// <summary>
     /// Helper function to transfer the Mesh Settings between topologies.
     /// </summary>
-    public static class MelmedexMeshSettingsTransferHelper
+    public static class AnsysMeshSettingsTransferHelper
     {
         #region Copying Settings from a solid body.
 
@@ -83,13 +81,13 @@ namespace OblaLio.LorlaLin
         /// <param name="meshModeler">The mesh modeler.</param>
         public static void PropagateMesh(INominalBody sourceBody, ICollection<INominalBody> destinationBodies, ILorlaLin meshModeler, bool dirtyTopology = false)
         {
-            ICollection<IMelmedexTopologyReference> evaluationEquivalents = meshModeler.ModelManager.QueryHelper.GetTopologyReferencesFromMasterEvaluation(sourceBody);
+            ICollection<IAnsysTopologyReference> evaluationEquivalents = meshModeler.ModelManager.QueryHelper.GetTopologyReferencesFromMasterEvaluation(sourceBody);
             if (evaluationEquivalents == null || evaluationEquivalents.IsEmpty())
             {
                 return;
             }
 
-            IMelmedexTopologyReference sourceBodyReference = evaluationEquivalents.GetFirstMember();
+            IAnsysTopologyReference sourceBodyReference = evaluationEquivalents.GetFirstMember();
             if (sourceBodyReference == null || !meshModeler.IsActiveAndHasMesh(sourceBodyReference))
             {
                 return;
@@ -206,13 +204,13 @@ namespace OblaLio.LorlaLin
         /// <param name="meshModeler">The mesh modeler.</param>
         public static void PropagateMesh(INominalFace sourceFace, ICollection<INominalFace> destinationFaces, ILorlaLin meshModeler)
         {
-            ICollection<IMelmedexTopologyReference> evaluationEquivalents = meshModeler.ModelManager.QueryHelper.GetTopologyReferencesFromMasterEvaluation(sourceFace);
+            ICollection<IAnsysTopologyReference> evaluationEquivalents = meshModeler.ModelManager.QueryHelper.GetTopologyReferencesFromMasterEvaluation(sourceFace);
             if (evaluationEquivalents == null || evaluationEquivalents.IsEmpty())
             {
                 return;
             }
 
-            IMelmedexTopologyReference sourceFaceReference = evaluationEquivalents.GetFirstMember();
+            IAnsysTopologyReference sourceFaceReference = evaluationEquivalents.GetFirstMember();
             if (!meshModeler.IsActiveAndHasMesh(sourceFaceReference))
             {
                 return;
@@ -227,7 +225,7 @@ namespace OblaLio.LorlaLin
         /// <param name="destinationFaces"></param>
         /// <param name="meshModeler"></param>
         /// <returns></returns>
-        public static IMelmedexTopologyReference GetDestinationFacesBodyReference(ICollection<INominalFace> destinationFaces, ILorlaLin meshModeler)
+        public static IAnsysTopologyReference GetDestinationFacesBodyReference(ICollection<INominalFace> destinationFaces, ILorlaLin meshModeler)
         {
             foreach (INominalFace dest in destinationFaces)
             {
@@ -235,7 +233,7 @@ namespace OblaLio.LorlaLin
                 if (!dest.IsDeleted)
                 {
                     INominalBody destinationBody = dest.Parent;
-                    IMelmedexTopologyReference destinationBodyReference = meshModeler.ModelManager.QueryHelper.GetTopologyReferenceFromEvaluation(destinationBody);
+                    IAnsysTopologyReference destinationBodyReference = meshModeler.ModelManager.QueryHelper.GetTopologyReferenceFromEvaluation(destinationBody);
                     if (destinationBodyReference != null)
                     {
                         return destinationBodyReference;

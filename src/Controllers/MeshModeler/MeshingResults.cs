@@ -7,7 +7,6 @@ using AnsysInterfaces.CAEInterface;
 using LorlaLin.Properties;
 using Ansys.Common.Interop.AnsMeshingDriver;
 using AnsysInterfaces.MeshModeler;
-using OblaLio.AnsysModelingInterfaces.BRep;
 using OblaLio.AnsysModelingInterfaces.ComponentReferences;
 using OblaLio.AnsysModelingInterfaces;
 using OblaLio.Collections;

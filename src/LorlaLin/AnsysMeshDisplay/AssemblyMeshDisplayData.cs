@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Ansys.Common.Interop.AnsMeshingDriver;
 using Ansys.Common.Interop.DSPartMgr;
-using Ansys.Common.Interop.DSTopology;
 using Ansys.Common.Interop.HydraMesh;
 using Ansys.Modeling.Modeler;
 using OblaLio;

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using Ansys.Common.Interop.AnsMeshingDriver;
 using Ansys.Common.Interop.AnsStdObjects;
-using Ansys.Meshing.FieldMesher;
 using Ansys.Modeling.Modeler;
 using OblaLio;
 using OblaLio.AnsysMeshDisplay;
 using OblaLio.AnsysModelingInterfaces;
 using OblaLio.AnsysModelingInterfaces.ComponentReferences;
-using OblaLio.AnsysSettings;
 using OblaLio.ModelerAPI;
 
 namespace LorlaLin.MeshDisplayData

@@ -1,6 +1,5 @@
-using Melmedex.Mesh;
-using MelmedexInterfaces.MeshModeler;
-using OblaLio.MelmedexModelingInterfaces.ComponentReferences;
+using AnsysInterfaces.MeshModeler;
+using OblaLio.AnsysModelingInterfaces.ComponentReferences;
 using OblaLio.Collections;
 using OblaLio.Geometry;
 using System.Collections;
@@ -23,12 +22,12 @@ namespace OblaLio.LorlaLin
 
         #region Public methods
 
-        public IMelmedexMeshUpdatedTopologyCollection GetUpdates()
+        public IAnsysMeshUpdatedTopologyCollection GetUpdates()
         {
             CheckForUpdates();
 
             // Create the collection
-            MelmedexMeshUpdatedTopologyCollection toplogyCollection = new MelmedexMeshUpdatedTopologyCollection();
+            AnsysMeshUpdatedTopologyCollection toplogyCollection = new AnsysMeshUpdatedTopologyCollection();
 
             // Collect the body references from the link definitions
             Collection<IEvaluation> bodies = new Collection<IEvaluation>();
@@ -61,7 +60,7 @@ namespace OblaLio.LorlaLin
                     {
                         // Directly add the deleted references of local mesh control since they cannot be queried after deletion (returns null).
                         List<IEvaluation> undeletedReferences = removedValues.Where((eval) => { return !eval.IsDeleted; }).ToList();
-                        ICollection<IMelmedexTopologyReference> referenceCollection = ConvertEvaluationsToTopologyReferences(undeletedReferences);
+                        ICollection<IAnsysTopologyReference> referenceCollection = ConvertEvaluationsToTopologyReferences(undeletedReferences);
 
                         // Collect the edges
                         toplogyCollection.Edges.AddUnique(referenceCollection);
@@ -77,21 +76,21 @@ namespace OblaLio.LorlaLin
                 // Check direct body mesh control contained within the collected bodies.
                 // Have to check manually as OCC bodies never get deleted (only generated)
                 // Therefore, no clear rebuilds will ever occur.
-                foreach (IMelmedexTopologyReference reference in CheckForInflationBody(bodies)) // Inflation mesh
+                foreach (IAnsysTopologyReference reference in CheckForInflationBody(bodies)) // Inflation mesh
                 {
                     if (IsTopologyMeshed(GetEvaluationsFromTopologyReferences(reference)) ||
                             IsTopologyMeshedWithBlocking(GetEvaluationsFromTopologyReferences(reference)))
                         toplogyCollection.Bodies.AddUnique(reference);
                 }
 
-                foreach (IMelmedexTopologyReference reference in CheckForMatchControlBody(bodies)) // Match control
+                foreach (IAnsysTopologyReference reference in CheckForMatchControlBody(bodies)) // Match control
                 {
                     if (IsTopologyMeshed(GetEvaluationsFromTopologyReferences(reference)) ||
                         IsTopologyMeshedWithBlocking(GetEvaluationsFromTopologyReferences(reference)))
                         toplogyCollection.Bodies.AddUnique(reference);
                 }
 
-                foreach (IMelmedexTopologyReference reference in CheckForSharedTopologyBodies(bodies)) // Edge sizing (on edges of connecting surface interface
+                foreach (IAnsysTopologyReference reference in CheckForSharedTopologyBodies(bodies)) // Edge sizing (on edges of connecting surface interface
                 {
                     if (IsTopologyMeshed(GetEvaluationsFromTopologyReferences(reference)) ||
                             IsTopologyMeshedWithBlocking(GetEvaluationsFromTopologyReferences(reference)))
@@ -105,18 +104,18 @@ namespace OblaLio.LorlaLin
 
         #region Private Methods
 
-        private IEnumerable<IMelmedexTopologyReference> GetEdgeReferencesForEdgeControl(IAnalysisMeshEdgeControl meshControl)
+        private IEnumerable<IAnsysTopologyReference> GetEdgeReferencesForEdgeControl(IAnalysisMeshEdgeControl meshControl)
         {
             return ConvertEvaluationsToTopologyReferences(meshControl.Edges.Cast<IEvaluation>().ToList());
         }
 
-        private IEnumerable<IMelmedexTopologyReference> GetAdjacentFaceReferencesForEdgeSizeControl(IAnalysisMeshEdgeControl meshControl)
+        private IEnumerable<IAnsysTopologyReference> GetAdjacentFaceReferencesForEdgeSizeControl(IAnalysisMeshEdgeControl meshControl)
         {
-            Collection<IMelmedexTopologyReference> faceReferences = new Collection<IMelmedexTopologyReference>();
+            Collection<IAnsysTopologyReference> faceReferences = new Collection<IAnsysTopologyReference>();
 
             foreach (INominalEdge edge in meshControl.Edges)
             {
-                ICollection<IMelmedexTopologyReference> adjacentFaceReferences = ConvertEvaluationsToTopologyReferences(edge.Faces.Where(IsTopologyMeshed).Cast<IEvaluation>().ToList());
+                ICollection<IAnsysTopologyReference> adjacentFaceReferences = ConvertEvaluationsToTopologyReferences(edge.Faces.Where(IsTopologyMeshed).Cast<IEvaluation>().ToList());
                 faceReferences.AddUnique(adjacentFaceReferences);
             }
 

@@ -2,11 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using OblaLio.AnsysModelingInterfaces;
-using OblaLio.AnsysModelingInterfaces.Mesh;
-using OblaLio.AnsysModelingInterfaces.Physics;
-using OblaLio.AnsysModelingInterfaces.Modeler;
-using OblaLio.AnsysModelingInterfaces.Geometry;
-using OblaLio.AnsysModelingInterfaces.Query;
 using OblaLio.AnsysModelingInterfaces.ComponentReferences;
 
 using Ansys.Common.Interop.AnsMeshingDriver;

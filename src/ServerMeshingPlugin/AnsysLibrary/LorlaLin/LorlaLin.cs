@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Ansys.Common.Interop.AnsMeshingDriver;
 using Ansys.Common.Interop.AnsStdObjects;
@@ -25,7 +26,6 @@ using OblaLio.AnsysModeling.ModelManager.QueryAlgorithm;
 using OblaLio.AnsysModelingInterfaces;
 using OblaLio.AnsysModelingInterfaces.ComponentReferences;
 using OblaLio.Collections;
-using OblaLio.Framework.Localization;
 
 
 namespace OblaLio.LorlaLin
@@ -1032,11 +1032,11 @@ namespace OblaLio.LorlaLin
             {
                 if (topoSettings.SizeFunction.HasValue)
                 {
-                    input._AdvSizeFunctionOpt = topoSettings.SizeFunction.Value;
+                    input._AdvSizeFunctionOpt = (_SizeFunctionOption)topoSettings.SizeFunction.Value;
                 }
                 else if (parentSettings.SizeFunction.HasValue)
                 {
-                    input._AdvSizeFunctionOpt = parentSettings.SizeFunction.Value;
+                    input._AdvSizeFunctionOpt = (_SizeFunctionOption)parentSettings.SizeFunction.Value;
                 }
                 else
                 {
@@ -1045,7 +1045,7 @@ namespace OblaLio.LorlaLin
             }
             else if (parentSettings.SizeFunction.HasValue)
             {
-                input._AdvSizeFunctionOpt = parentSettings.SizeFunction.Value;
+                input._AdvSizeFunctionOpt = (_SizeFunctionOption)parentSettings.SizeFunction.Value;
             }
             else
             {

@@ -1,4 +1,0 @@
-namespace LorlaLin
-{
-    public delegate void OverallProgressUpdatedHandler(object sender, OverallProgressEventArgs e);
-}

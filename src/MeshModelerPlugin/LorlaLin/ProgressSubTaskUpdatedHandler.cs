@@ -1,4 +1,0 @@
-namespace LorlaLin
-{
-    public delegate void ProgressSubTaskUpdatedHandler(object sender, ProgressSubTaskUpdatedEventArgs e);
-}
