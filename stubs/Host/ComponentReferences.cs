@@ -138,34 +138,4 @@ namespace OblaLio.AnsysModelingInterfaces.ComponentReferences
             return "Part " + Id + " " + Name;
         }
     }
-
-    /// <summary>
-    /// The host's created/modified/deleted topology lists (one of the three of an IAnsysTopologyUpdateCollection).
-    /// </summary>
-    public class AnsysUpdatedTopologyCollection : IAnsysMeshUpdatedTopologyCollection
-    {
-        public AnsysUpdatedTopologyCollection()
-        {
-            Bodies = new Collection<IAnsysTopologyReference>();
-            Faces = new Collection<IAnsysTopologyReference>();
-            Edges = new Collection<IAnsysTopologyReference>();
-            Vertices = new Collection<IAnsysTopologyReference>();
-            Beams = new Collection<IAnsysTopologyReference>();
-        }
-
-        public ICollection<IAnsysTopologyReference> Bodies { get; private set; }
-
-        public ICollection<IAnsysTopologyReference> Faces { get; private set; }
-
-        public ICollection<IAnsysTopologyReference> Edges { get; private set; }
-
-        public ICollection<IAnsysTopologyReference> Vertices { get; private set; }
-
-        public ICollection<IAnsysTopologyReference> Beams { get; private set; }
-
-        public bool IsValid
-        {
-            get { return Bodies.Any() || Faces.Any() || Edges.Any() || Vertices.Any() || Beams.Any(); }
-        }
-    }
 }

@@ -163,28 +163,4 @@ namespace AnsysInterfaces.CAEInterface
 
         IAnsysMeshUpdatedTopologyCollection Deleted { get; }
     }
-
-    /// <summary>
-    /// The host's update collection, filled by the document (or a test) and handed to the plug-in's results.
-    /// </summary>
-    public class AnsysTopologyUpdateCollection : IAnsysTopologyUpdateCollection
-    {
-        public AnsysTopologyUpdateCollection()
-        {
-            Created = new AnsysUpdatedTopologyCollection();
-            Modified = new AnsysUpdatedTopologyCollection();
-            Deleted = new AnsysUpdatedTopologyCollection();
-        }
-
-        public bool HasUpdates
-        {
-            get { return Created.IsValid || Modified.IsValid || Deleted.IsValid; }
-        }
-
-        public IAnsysMeshUpdatedTopologyCollection Created { get; private set; }
-
-        public IAnsysMeshUpdatedTopologyCollection Modified { get; private set; }
-
-        public IAnsysMeshUpdatedTopologyCollection Deleted { get; private set; }
-    }
 }
