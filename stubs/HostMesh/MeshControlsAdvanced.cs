@@ -475,17 +475,17 @@ namespace OblaLio
         }
 
         /// <summary>
-        /// Creates a match control under the part between the high faces and the low faces, with the axis points and
-        /// vertices given, and the values of parameters (when given).
+        /// Creates a match control under the part on the faces (the low faces may be among them), the low faces
+        /// being the giving side, with the axis points and vertices given, and the values of parameters (when given).
         /// </summary>
-        public static IAnalysisMeshMatchControl Create(IPart parent, ICollection<INominalFace> highFaces, ICollection<INominalFace> lowFaces,
+        public static IAnalysisMeshMatchControl Create(IPart parent, ICollection<INominalFace> faces, ICollection<INominalFace> lowFaces,
                                                        ICollection<double> axisCollection, ICollection<IEvaluation> vertexCollection,
                                                        IAnsysMeshMatchControlParameters parameters)
         {
             var control = new AnalysisMeshMatchControl(parent);
-            control.Attach(highFaces, control.Definition.Faces);
-            List<INominalFace> low = (lowFaces ?? new List<INominalFace>()).Where(face => face != null).ToList();
-            control._lowFaces.AddRange(low.Where(face => !control.IsAttachedTo(face)));
+            control.Attach(faces, control.Definition.Faces);
+            List<INominalFace> low = (lowFaces ?? new List<INominalFace>()).Where(face => face != null).Distinct().ToList();
+            control._lowFaces.AddRange(low);
             control.Attach(low, control.Definition.Faces);
             control._axis.AddRange(axisCollection ?? new List<double>());
             control._vertices.AddRange(vertexCollection ?? new List<IEvaluation>());
