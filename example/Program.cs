@@ -20,7 +20,7 @@ namespace Example
             var modelManager = new AnsysModelManager(document);
 
             var lorlaLin = new OblaLio.LorlaLin.LorlaLin(modelManager);
-            var settings = GlobalSettings(0.25);
+            var settings = AnsysMeshSettingsParameters.Uniform(0.25);
             lorlaLin.InitializeProgress();
             var bodies = new List<IAnsysTopologyReference> { small.TopologyReference, large.TopologyReference };
             foreach (IAnsysTopologyReference body in bodies)
@@ -57,24 +57,6 @@ namespace Example
                     lorlaLin.IsTopologyMeshed(body) ? "meshed" : lorlaLin.IsTopologyFailed(body) ? "failed" : "not meshed",
                     nodes, elements);
             }
-        }
-
-        private static IAnsysMeshSettingsParameters GlobalSettings(double elementSize)
-        {
-            return new AnsysMeshSettingsParameters
-            {
-                Physics = PhysicsType.Mechanical,
-                SizeFunction = SizeFunctionType.Uniform,
-                ElementShape = ElementShapeType.Quadrilaterals,
-                SolidElementShape = ElementShapeType.Hexahedral,
-                MaximumFaceSize = elementSize,
-                MaximumSize = elementSize,
-                MinimumSize = elementSize / 4,
-                ProximityMinimumSize = elementSize / 4,
-                GrowthRate = 1.2,
-                CurvatureNormalAngle = 0.5,
-                NumberOfCellsAcrossGap = 3
-            };
         }
     }
 }

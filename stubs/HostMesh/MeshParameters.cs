@@ -139,10 +139,15 @@ namespace OblaLio
             {
                 Physics = PhysicsType.Mechanical,
                 SizeFunction = SizeFunctionType.Uniform,
+                ElementShape = ElementShapeType.Quadrilaterals,
+                SolidElementShape = ElementShapeType.Hexahedral,
                 MaximumFaceSize = elementSize,
                 MaximumSize = elementSize,
-                MinimumSize = 0.04 * elementSize,
-                GrowthRate = 1.8
+                MinimumSize = elementSize / 4,
+                ProximityMinimumSize = elementSize / 4,
+                GrowthRate = 1.2,
+                CurvatureNormalAngle = 0.5,
+                NumberOfCellsAcrossGap = 3
             };
         }
     }

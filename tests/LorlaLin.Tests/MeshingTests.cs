@@ -23,7 +23,7 @@ namespace LorlaLinTests
             Assert.Equal(125, model.Nodes(model.Small.TopologyReference));
             Assert.Equal(256, model.Elements(model.Large.TopologyReference));
 
-            var finer = new TestModel { Settings = TestModel.GlobalSettings(0.125) };
+            var finer = new TestModel { Settings = AnsysMeshSettingsParameters.Uniform(0.125) };
             finer.Mesh();
             Assert.Equal(512, finer.Elements(finer.Small.TopologyReference));
         }
@@ -77,7 +77,7 @@ namespace LorlaLinTests
         [Fact]
         public void ABodyTheEngineRejectsEndsFailedWithAnErrorMessage()
         {
-            var model = new TestModel { Settings = TestModel.GlobalSettings(0) };
+            var model = new TestModel { Settings = AnsysMeshSettingsParameters.Uniform(0) };
             model.Mesh();
 
             Assert.True(model.LorlaLin.IsTopologyFailed(model.Small.TopologyReference));

@@ -96,7 +96,7 @@ namespace LorlaLinTests
         [Fact]
         public void RepairMessagesComeFromTheMeshingStateAndGoWhenTheirTopologyIsRepaired()
         {
-            var model = new TestModel { Settings = TestModel.GlobalSettings(0) };
+            var model = new TestModel { Settings = AnsysMeshSettingsParameters.Uniform(0) };
             var added = new List<DynamicMessageEventArgs>();
             model.LorlaLin.MeshRepairMessages.HandleMessageAdded(new DisposableSubscriber(), (sender, e) => added.Add(e));
             model.Mesh();

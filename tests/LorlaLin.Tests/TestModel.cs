@@ -25,7 +25,7 @@ namespace LorlaLinTests
             Large = Part.AddBoxBody(new[] { 2.0, 0.0, 0.0 }, new[] { 4.0, 2.0, 1.0 });
             ModelManager = new AnsysModelManager(Document);
             LorlaLin = new Plugin(ModelManager);
-            Settings = GlobalSettings(0.25);
+            Settings = AnsysMeshSettingsParameters.Uniform(0.25);
         }
 
         public Document Document { get; private set; }
@@ -52,24 +52,6 @@ namespace LorlaLinTests
         public IList<IAnsysTopologyReference> Bodies
         {
             get { return new List<IAnsysTopologyReference> { Small.TopologyReference, Large.TopologyReference }; }
-        }
-
-        public static IAnsysMeshSettingsParameters GlobalSettings(double elementSize)
-        {
-            return new AnsysMeshSettingsParameters
-            {
-                Physics = PhysicsType.Mechanical,
-                SizeFunction = SizeFunctionType.Uniform,
-                ElementShape = ElementShapeType.Quadrilaterals,
-                SolidElementShape = ElementShapeType.Hexahedral,
-                MaximumFaceSize = elementSize,
-                MaximumSize = elementSize,
-                MinimumSize = elementSize / 4,
-                ProximityMinimumSize = elementSize / 4,
-                GrowthRate = 1.2,
-                CurvatureNormalAngle = 0.5,
-                NumberOfCellsAcrossGap = 3
-            };
         }
 
         /// <summary>InitializeProgress, InitializeTopologyForMesh for each body, then UpdateMesh, as the host runs a mesh.</summary>
