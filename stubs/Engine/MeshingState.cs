@@ -410,6 +410,19 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
             {
                 SetDirty(body, true);
             }
+            UnmeshPart(state.PartId, refId);
+        }
+
+        /// <summary>
+        /// A part whose body, face, edge or vertex needs meshing is no longer meshed.
+        /// </summary>
+        private void UnmeshPart(uint partId, uint refId)
+        {
+            ReferenceState part;
+            if (partId != 0 && partId != refId && _refs.TryGetValue(partId, out part))
+            {
+                part.Meshed = false;
+            }
         }
 
         public void SetNeedsMeshed(uint refId)
@@ -425,6 +438,7 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
             {
                 SetNeedsMeshed(body);
             }
+            UnmeshPart(state.PartId, refId);
         }
 
         public void SetSuppressed(uint refId)
@@ -817,7 +831,8 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
 
         /// <summary>
         /// Reads a file written by SaveToFile, replacing the states held (only the given parts' references when
-        /// partIds is not null). A non-null part manager becomes the engine's part manager.
+        /// partIds is not null); a state already held for a configuration takes the read flags in place, so those
+        /// who hold it see them. A non-null part manager becomes the engine's part manager.
         /// </summary>
         public void LoadFromFile(string fileName, IAnsUINTColl partIds, IPmPartMgr pmPartMgr)
         {
@@ -827,11 +842,18 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
                 {
                     throw new InvalidDataException("Not a meshing state engine file: " + fileName);
                 }
+                Dictionary<uint, MeshingState> held = new Dictionary<uint, MeshingState>(_states);
                 Clear();
                 int count = reader.ReadInt32();
                 for (int i = 0; i < count; i++)
                 {
                     MeshingState state = MeshingState.Read(reader, partIds);
+                    MeshingState existing;
+                    if (held.TryGetValue(state.Context._ConfigId, out existing))
+                    {
+                        existing.RestoreFrom(state);
+                        state = existing;
+                    }
                     _states[state.Context._ConfigId] = state;
                 }
             }
