@@ -619,6 +619,13 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
                     defeatured.Add(body.EdgeIds[e]);
                 }
             }
+            for (int f = 0; f < 6; f++)
+            {
+                if (!data.FaceReal(f))
+                {
+                    state.SetDefeatured(body.FaceIds[f], true);
+                }
+            }
             if (defeatured.Count > 0)
             {
                 state.AddMessageInfo(MsgEdgesDefeatured, MessageSeverity.Warning, body.Id, defeatured);
@@ -636,11 +643,9 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
             state.SetHasMeshData(body.Id, false);
             foreach (uint id in body.FaceIds.Concat(body.EdgeIds).Concat(body.VertexIds))
             {
-                if (state.isReferenceInitialized(id))
-                {
-                    state.SetFailed(id);
-                    state.SetHasMeshData(id, false);
-                }
+                state.InitializeReference(id, part.Id);
+                state.SetFailed(id);
+                state.SetHasMeshData(id, false);
             }
             state.AddMessageInfo(messageId, MessageSeverity.Error, 0, new[] { body.Id });
             AddReport(messageId, size.ToString(CultureInfo.InvariantCulture));

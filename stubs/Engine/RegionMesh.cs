@@ -586,28 +586,33 @@ namespace Ansys.Common.Interop.HydraMesh
     /// <summary>
     /// The mesh of one body (a region cell) of a region mesh.
     /// </summary>
+    /// <summary>
+    /// The mesh of one body, or (face index 0..5) of one of its faces: the face's nodes and surface elements.
+    /// </summary>
     public class PrincipalRegionMesh : IPrincipalRegionMesh
     {
         private readonly BodyMeshData _body;
+        private readonly int _face;
 
-        public PrincipalRegionMesh(BodyMeshData body)
+        public PrincipalRegionMesh(BodyMeshData body, int face = -1)
         {
             _body = body;
+            _face = face;
         }
 
         public ulong NumNodes()
         {
-            return _body.TotalNodes;
+            return _face >= 0 ? _body.FaceNodes(_face, NodeTypeEnum.NodeType_Total) : _body.TotalNodes;
         }
 
         public ulong NumVolElem()
         {
-            return _body.VolElems;
+            return _face >= 0 ? 0 : _body.VolElems;
         }
 
         public ulong NumFaceElem()
         {
-            return _body.FaceElemsTotal;
+            return _face >= 0 ? _body.FaceElems(_face) : _body.FaceElemsTotal;
         }
 
         public ulong NumEdgeElem()
@@ -617,6 +622,10 @@ namespace Ansys.Common.Interop.HydraMesh
 
         public ulong NumNodesByType(NodeTypeEnum type)
         {
+            if (_face >= 0)
+            {
+                return _body.FaceNodes(_face, type);
+            }
             switch (type)
             {
                 case NodeTypeEnum.NodeType_Corner:
@@ -637,11 +646,11 @@ namespace Ansys.Common.Interop.HydraMesh
             switch (type)
             {
                 case VolElemTypeEnum.VolElemType_Total:
-                    return _body.VolElems;
+                    return NumVolElem();
                 case VolElemTypeEnum.VolElemType_Tet:
-                    return _body.Simplex ? _body.VolElems : 0;
+                    return _body.Simplex ? NumVolElem() : 0;
                 case VolElemTypeEnum.VolElemType_Hex:
-                    return _body.Simplex ? 0 : _body.VolElems;
+                    return _body.Simplex ? 0 : NumVolElem();
                 default:
                     return 0;
             }
@@ -652,11 +661,11 @@ namespace Ansys.Common.Interop.HydraMesh
             switch (type)
             {
                 case FaceElemTypeEnum.FaceElemType_Total:
-                    return _body.FaceElemsTotal;
+                    return NumFaceElem();
                 case FaceElemTypeEnum.FaceElemType_Tri:
-                    return _body.Simplex ? _body.FaceElemsTotal : 0;
+                    return _body.Simplex ? NumFaceElem() : 0;
                 case FaceElemTypeEnum.FaceElemType_Quad:
-                    return _body.Simplex ? 0 : _body.FaceElemsTotal;
+                    return _body.Simplex ? 0 : NumFaceElem();
                 default:
                     return 0;
             }
@@ -880,10 +889,19 @@ namespace Ansys.Common.Interop.HydraMesh
             }
         }
 
+        /// <summary>
+        /// The principal mesh of a body, or of a face (its surface mesh).
+        /// </summary>
         public IPrincipalRegionMesh GetPrincipalRegionMesh(uint refId)
         {
             BodyMeshData body = FindBody(refId);
-            return body == null ? null : new PrincipalRegionMesh(body);
+            if (body != null)
+            {
+                return new PrincipalRegionMesh(body);
+            }
+            ABrTopoKind kind;
+            int index;
+            return TryFind(refId, out body, out kind, out index) && kind == ABrTopoKind.Face ? new PrincipalRegionMesh(body, index) : null;
         }
 
         public IAnsPointDataColl GetEdgeSizingAnnotation(uint edgeRefId)
