@@ -807,11 +807,15 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
             }
         }
 
+        /// <summary>
+        /// Drops the states; a state still held elsewhere is left empty.
+        /// </summary>
         public void Clear()
         {
             foreach (MeshingState state in _states.Values)
             {
                 state.ClearMessageInfo();
+                state.RestoreFrom(new MeshingState(state.Context));
             }
             _states.Clear();
         }

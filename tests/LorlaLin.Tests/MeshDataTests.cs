@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using Ansys.Common.Interop.AnsMeshingDriver;
 using AnsysInterfaces.MeshModeler;
@@ -66,7 +65,7 @@ namespace LorlaLinTests
 
             model.LorlaLin.ShowAmiMeshQualityFlag = true;
             model.LorlaLin.MeshMetrics.GetMeshMetrics(model.Bodies, out max, out min, out avg, out std);
-            // small: 3x3x3 cubes (aspect 1, 27 elements), large: 0.4 x 0.4 x 1/3 (aspect 1.2, 75 elements)
+            // small: 27 cubes (aspect 1), large: 75 of 0.4 x 0.4 x 1/3 (aspect 1.2)
             Assert.Equal(1.2, max, 9);
             Assert.Equal(1.0, min, 9);
             Assert.Equal((27 * 1.0 + 75 * 1.2) / 102, avg, 9);

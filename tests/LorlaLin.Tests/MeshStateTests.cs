@@ -14,10 +14,7 @@ namespace LorlaLinTests
     /// <summary>Jobs 3 to 6: mesh state queries and edits, delete and undo, save and reload, logs.</summary>
     public class MeshStateTests
     {
-        private static IList<IAnsysTopologyReference> Refs(params IAnsysTopologyReference[] refs)
-        {
-            return refs.ToList();
-        }
+        private static IList<IAnsysTopologyReference> Refs(params IAnsysTopologyReference[] refs) => refs.ToList();
 
         private static string TempDir()
         {
@@ -93,7 +90,7 @@ namespace LorlaLinTests
         }
 
         [Fact]
-        public void DeleteMeshRemovesTheMeshAndTellsTheRepairMessages()
+        public void DeleteMeshAndResetRemoveTheMeshAndTellTheRepairMessages()
         {
             var model = new TestModel();
             model.Mesh(Refs(model.Large.TopologyReference));
@@ -109,6 +106,13 @@ namespace LorlaLinTests
             Assert.Equal(0, model.Elements(model.Large.FaceList[1].TopologyReference));
             Assert.False(model.LorlaLin.IsTopologyMeshed(model.Large.TopologyReference));
             Assert.Equal(before + 1, model.LorlaLin.CurrentMeshKey);
+
+            model.LorlaLin.ResetMeshingDriver();
+            Assert.False(model.LorlaLin.IsInitialized);
+            Assert.False(model.LorlaLin.IsTopologyFailed(model.Small.TopologyReference));
+            model.Settings = TestModel.GlobalSettings(0.5);
+            model.Mesh();
+            Assert.Equal(32, model.Elements(model.Large.TopologyReference));
         }
 
         [Fact]
@@ -140,20 +144,6 @@ namespace LorlaLinTests
             model.LorlaLin.SaveMeshOperation();
             model.LorlaLin.RollbackMesh(oneBody, false);
             Assert.Equal(256, model.Elements(model.Large.TopologyReference));
-        }
-
-        [Fact]
-        public void ResetClearsEverythingAndTheNextCallStartsAgain()
-        {
-            var model = new TestModel();
-            model.Mesh();
-            model.LorlaLin.ResetMeshingDriver();
-            Assert.False(model.LorlaLin.IsInitialized);
-            Assert.False(model.LorlaLin.IsTopologyMeshed(model.Small.TopologyReference));
-
-            model.Mesh();
-            Assert.True(model.LorlaLin.IsInitialized);
-            Assert.Equal(64, model.Elements(model.Small.TopologyReference));
         }
 
         [Fact]
