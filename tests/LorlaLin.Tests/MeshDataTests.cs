@@ -56,7 +56,7 @@ namespace LorlaLinTests
         [Fact]
         public void MetricsSummariseTheChosenMetricOnlyWhenTheFlagIsOn()
         {
-            var model = new TestModel { Settings = TestModel.GlobalSettings(0.4) };
+            var model = new TestModel { Settings = AnsysMeshSettingsParameters.Uniform(0.4) };
             model.Mesh();
             model.LorlaLin.MetricType = MetricTypeEnum.AspectRatio;
             double max, min, avg, std;
@@ -101,7 +101,7 @@ namespace LorlaLinTests
             Assert.Equal(17, renderData[0].Length);
             Assert.Equal(2.0 + 2.0 * 3 / 16, renderData[0][3].X, 9);
 
-            var failing = new TestModel { Settings = TestModel.GlobalSettings(0) };
+            var failing = new TestModel { Settings = AnsysMeshSettingsParameters.Uniform(0) };
             failing.Mesh();
             var failedDisplay = (PartMeshDisplayDataHYDRA)failing.LorlaLin.GetPartMeshDisplayData(failing.Part.PartReference);
             failedDisplay.TryGetMesh(failing.Small.FaceList[0], out faceMesh);

@@ -47,7 +47,7 @@ namespace LorlaLinTests
             Assert.Equal(new IEvaluation[] { model.Large },
                 lorlaLin.GetEntitiesWithStateOnPart(model.Part.ReferenceId, _MeshingProcessState.eMeshingStateSuppressed, eTopologyType.Body));
 
-            model.Settings = TestModel.GlobalSettings(0.5);
+            model.Settings = AnsysMeshSettingsParameters.Uniform(0.5);
             model.Mesh();
             Assert.Equal(8, model.Elements(small));
             Assert.False(lorlaLin.IsTopologyMeshed(large));
@@ -84,7 +84,7 @@ namespace LorlaLinTests
             Assert.Equal(1, model.LorlaLin.GetMeshStateForEntity(edge.TopologyReference));
             Assert.Equal(-1, model.LorlaLin.GetMeshStateForEntity(model.Small.TopologyReference));
 
-            var failing = new TestModel { Settings = TestModel.GlobalSettings(0) };
+            var failing = new TestModel { Settings = AnsysMeshSettingsParameters.Uniform(0) };
             failing.Mesh();
             Assert.Equal(3, failing.LorlaLin.GetMeshStateForEntity(failing.Small.TopologyReference));
         }
@@ -94,7 +94,7 @@ namespace LorlaLinTests
         {
             var model = new TestModel();
             model.Mesh(Refs(model.Large.TopologyReference));
-            model.Settings = TestModel.GlobalSettings(0);
+            model.Settings = AnsysMeshSettingsParameters.Uniform(0);
             model.Mesh(Refs(model.Small.TopologyReference));
             Assert.Contains(model.Small.TopologyReference, model.LorlaLin.MeshRepairMessages.Messages.Single().Objects);
             uint before = model.LorlaLin.CurrentMeshKey;
@@ -110,7 +110,7 @@ namespace LorlaLinTests
             model.LorlaLin.ResetMeshingDriver();
             Assert.False(model.LorlaLin.IsInitialized);
             Assert.False(model.LorlaLin.IsTopologyFailed(model.Small.TopologyReference));
-            model.Settings = TestModel.GlobalSettings(0.5);
+            model.Settings = AnsysMeshSettingsParameters.Uniform(0.5);
             model.Mesh();
             Assert.Equal(32, model.Elements(model.Large.TopologyReference));
         }
@@ -150,9 +150,9 @@ namespace LorlaLinTests
         public void WriteAndReloadRestoresMeshedAndFailedStates()
         {
             var model = new TestModel();
-            model.Settings = TestModel.GlobalSettings(0);
+            model.Settings = AnsysMeshSettingsParameters.Uniform(0);
             model.Mesh(Refs(model.Large.TopologyReference));
-            model.Settings = TestModel.GlobalSettings(0.25);
+            model.Settings = AnsysMeshSettingsParameters.Uniform(0.25);
             model.Mesh(Refs(model.Small.TopologyReference));
             string dir = TempDir();
             model.LorlaLin.Write(dir);
