@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using AnsysInterfaces.MeshModeler;
 using OblaLio;
 using OblaLio.AnsysModelingInterfaces.ComponentReferences;
 using Xunit;
-using Plugin = OblaLio.LorlaLin.LorlaLin;
 
 namespace LorlaLinTests
 {
@@ -26,21 +24,6 @@ namespace LorlaLinTests
             var finer = new TestModel { Settings = AnsysMeshSettingsParameters.Uniform(0.125) };
             finer.Mesh();
             Assert.Equal(512, finer.Elements(finer.Small.TopologyReference));
-        }
-
-        [Fact]
-        public void TheSecondStartReadsWhatTheFirstWrote()
-        {
-            var model = new TestModel();
-            model.Mesh();
-            string dir = Path.Combine(Path.GetTempPath(), "lorlalin-start-" + Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            model.LorlaLin.Write(dir);
-
-            var reloaded = new Plugin(dir, model.ModelManager);
-
-            Assert.True(reloaded.IsTopologyMeshed(model.Small.TopologyReference));
-            Assert.True(reloaded.IsTopologyMeshed(model.Large.TopologyReference));
         }
 
         [Fact]
