@@ -560,11 +560,11 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
             double size = BodyElementSize(body, input);
             if (double.IsNaN(size) || size <= 0.0)
             {
-                return Reject(part, body, MsgElementSizeZero, size, state, config);
+                return Reject(part, body, MsgElementSizeZero, size.ToString(CultureInfo.InvariantCulture), state, config);
             }
             if (body.IsSolid && (body.Extent(0) <= 0 || body.Extent(1) <= 0 || body.Extent(2) <= 0))
             {
-                return Reject(part, body, MsgBodyExtentsInvalid, size, state, config);
+                return Reject(part, body, MsgBodyExtentsInvalid, Extents(body), state, config);
             }
 
             BodyMeshData data = new BodyMeshData
@@ -591,7 +591,9 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
 
             if (data.Elements > MaxElementsPerBody || data.Elements == 0)
             {
-                return Reject(part, body, data.Elements == 0 ? MsgBodyExtentsInvalid : MsgElementCountTooLarge, size, state, config);
+                return data.Elements == 0
+                    ? Reject(part, body, MsgBodyExtentsInvalid, Extents(body), state, config)
+                    : Reject(part, body, MsgElementCountTooLarge, data.Elements.ToString(CultureInfo.InvariantCulture), state, config);
             }
 
             config.GetOrCreateRegionMesh(part.Id, part.Name).SetBody(data);
@@ -631,11 +633,17 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
                 state.AddMessageInfo(MsgEdgesDefeatured, MessageSeverity.Warning, body.Id, defeatured);
                 AddReport(MsgEdgesDefeatured, defeatured.Count.ToString(CultureInfo.InvariantCulture));
             }
-            AddReport(StepMeshingBody, string.Format(CultureInfo.InvariantCulture, "{0}: {1} nodes, {2} elements", body.Id, data.TotalNodes, data.Elements));
+            string step = TranslationService != null ? TranslationService.FormatString(StepMeshingBody) : StepMeshingBody;
+            _report.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1}: {2} nodes, {3} elements", step, body.Id, data.TotalNodes, data.Elements));
             return true;
         }
 
-        private bool Reject(PmPart part, ABrSurfaceBody body, string messageId, double size, MeshingState state, RegionMeshConfig config)
+        private static string Extents(ABrSurfaceBody body)
+        {
+            return string.Join(" x ", Enumerable.Range(0, 3).Select(a => body.Extent(a).ToString(CultureInfo.InvariantCulture)));
+        }
+
+        private bool Reject(PmPart part, ABrSurfaceBody body, string messageId, string insert, MeshingState state, RegionMeshConfig config)
         {
             config.RemoveBodyMesh(body.Id);
             state.InitializeReference(body.Id, part.Id);
@@ -648,7 +656,7 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
                 state.SetHasMeshData(id, false);
             }
             state.AddMessageInfo(messageId, MessageSeverity.Error, 0, new[] { body.Id });
-            AddReport(messageId, size.ToString(CultureInfo.InvariantCulture));
+            AddReport(messageId, insert);
             return false;
         }
 

@@ -594,6 +594,7 @@ namespace Ansys.Common.Interop.HydraMesh
         private readonly BodyMeshData _body;
         private readonly int _face;
 
+        /// <param name="body">The body's mesh; null for a body of the part that has no mesh, which counts zero.</param>
         public PrincipalRegionMesh(BodyMeshData body, int face = -1)
         {
             _body = body;
@@ -602,17 +603,17 @@ namespace Ansys.Common.Interop.HydraMesh
 
         public ulong NumNodes()
         {
-            return _face >= 0 ? _body.FaceNodes(_face, NodeTypeEnum.NodeType_Total) : _body.TotalNodes;
+            return _body == null ? 0 : _face >= 0 ? _body.FaceNodes(_face, NodeTypeEnum.NodeType_Total) : _body.TotalNodes;
         }
 
         public ulong NumVolElem()
         {
-            return _face >= 0 ? 0 : _body.VolElems;
+            return _body == null || _face >= 0 ? 0 : _body.VolElems;
         }
 
         public ulong NumFaceElem()
         {
-            return _face >= 0 ? _body.FaceElems(_face) : _body.FaceElemsTotal;
+            return _body == null ? 0 : _face >= 0 ? _body.FaceElems(_face) : _body.FaceElemsTotal;
         }
 
         public ulong NumEdgeElem()
@@ -622,6 +623,10 @@ namespace Ansys.Common.Interop.HydraMesh
 
         public ulong NumNodesByType(NodeTypeEnum type)
         {
+            if (_body == null)
+            {
+                return 0;
+            }
             if (_face >= 0)
             {
                 return _body.FaceNodes(_face, type);
@@ -715,6 +720,8 @@ namespace Ansys.Common.Interop.HydraMesh
         public string PartName { get; set; }
 
         public string LogDirectory { get; set; }
+
+        public RegionMeshConfig Config { get; set; }
 
         public string LastLogFile { get; private set; }
 
@@ -890,7 +897,7 @@ namespace Ansys.Common.Interop.HydraMesh
         }
 
         /// <summary>
-        /// The principal mesh of a body, or of a face (its surface mesh).
+        /// The principal mesh of a body, or of a face (its surface mesh); a body of the part without mesh counts zero.
         /// </summary>
         public IPrincipalRegionMesh GetPrincipalRegionMesh(uint refId)
         {
@@ -901,7 +908,12 @@ namespace Ansys.Common.Interop.HydraMesh
             }
             ABrTopoKind kind;
             int index;
-            return TryFind(refId, out body, out kind, out index) && kind == ABrTopoKind.Face ? new PrincipalRegionMesh(body, index) : null;
+            if (TryFind(refId, out body, out kind, out index) && kind == ABrTopoKind.Face)
+            {
+                return new PrincipalRegionMesh(body, index);
+            }
+            PmPart part = Config == null || Config.PartManager == null ? null : Config.PartManager.get_PartById(PartId) as PmPart;
+            return part != null && part.FindBody(refId) != null ? new PrincipalRegionMesh(null) : null;
         }
 
         public IAnsPointDataColl GetEdgeSizingAnnotation(uint edgeRefId)
@@ -967,7 +979,7 @@ namespace Ansys.Common.Interop.HydraMesh
 
         public RegionMesh Copy()
         {
-            RegionMesh copy = new RegionMesh(PartId) { PartName = PartName, LogDirectory = LogDirectory };
+            RegionMesh copy = new RegionMesh(PartId) { PartName = PartName, LogDirectory = LogDirectory, Config = Config };
             foreach (BodyMeshData body in _bodies.Values)
             {
                 copy._bodies[body.BodyRefId] = body.Copy();
@@ -1078,7 +1090,7 @@ namespace Ansys.Common.Interop.HydraMesh
             RegionMesh mesh;
             if (!_meshes.TryGetValue(partId, out mesh))
             {
-                mesh = new RegionMesh(partId) { PartName = partName, LogDirectory = LogDirectory };
+                mesh = new RegionMesh(partId) { PartName = partName, LogDirectory = LogDirectory, Config = this };
                 _meshes.Add(partId, mesh);
             }
             return mesh;

@@ -51,6 +51,12 @@ namespace LorlaLinTests
             IMeshStatisticsInfo info = statistics.GetMeshStatisticsInfo(model.Bodies);
             Assert.Equal(530, info.TotalNodes);
             Assert.Equal(320, info.NumberOfHexahedralElements);
+
+            model.Settings = AnsysMeshSettingsParameters.Uniform(0);
+            model.Mesh(new[] { model.Large.TopologyReference });
+            statistics.GetNodeAndElementDistributions(new[] { model.Large.TopologyReference }, out mid, out corner, out shared,
+                out line, out beam, out tri, out quad, out wedge, out pyramid, out tet, out hex, out poly);
+            Assert.Equal(new[] { 0, 0, 0, 64 }, new[] { corner, shared, hex, model.Elements(model.Small.TopologyReference) });
         }
 
         [Fact]

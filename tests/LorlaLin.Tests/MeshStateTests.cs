@@ -52,7 +52,7 @@ namespace LorlaLinTests
             Assert.Equal(8, model.Elements(small));
             Assert.False(lorlaLin.IsTopologyMeshed(large));
 
-            lorlaLin.SetSuppressionState(Refs(large), false);
+            lorlaLin.SetSuppressionState(Refs(small, large), false);
             model.UpdateMesh();
             Assert.True(lorlaLin.IsTopologyMeshed(large));
             Assert.Equal(32, model.Elements(large));
@@ -158,6 +158,8 @@ namespace LorlaLinTests
             model.LorlaLin.Write(dir);
             Assert.True(File.Exists(Path.Combine(dir, "MeshingStateEngine.bin")));
             Assert.True(File.Exists(Path.Combine(dir, "MeshingContext.bin")));
+            Assert.Contains("Meshing body " + model.Small.TopologyReference.ReferenceId + ": 125 nodes, 64 elements",
+                File.ReadAllLines(Path.Combine(dir, "MeshingDriverReport.txt")));
 
             var reloaded = new Plugin(dir, model.ModelManager);
             reloaded.ExecutePostLoadActions(dir);

@@ -1774,7 +1774,7 @@ namespace OblaLio.LorlaLin
                 }
                 if (_meshState.isSuppressed(id) == isSuppressed)
                 {
-                    return;
+                    continue;
                 }
                 if (isSuppressed)
                 {
