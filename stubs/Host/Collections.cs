@@ -73,11 +73,6 @@ namespace OblaLio.Collections
             return items == null || !items.Any();
         }
 
-        public static bool IsEmpty(this IEnumerable items)
-        {
-            return items == null || !items.GetEnumerator().MoveNext();
-        }
-
         /// <summary>
         /// The first member, or the default value for an empty collection.
         /// </summary>
@@ -97,11 +92,6 @@ namespace OblaLio.Collections
         public Set()
         {
             _items = new HashSet<T>();
-        }
-
-        public Set(IEnumerable<T> items)
-        {
-            _items = new HashSet<T>(items);
         }
 
         public int Count

@@ -109,16 +109,13 @@ namespace OblaLio.AnsysModelingInterfaces.ComponentReferences
     /// </summary>
     public class AnsysPartReference : IAnsysPartReference
     {
-        public AnsysPartReference(uint id, uint assemblyId, string name)
+        public AnsysPartReference(uint id, string name)
         {
             Id = id;
-            AssemblyId = assemblyId;
             Name = name;
         }
 
         public uint Id { get; private set; }
-
-        public uint AssemblyId { get; private set; }
 
         public string Name { get; private set; }
 

@@ -58,9 +58,6 @@ namespace OblaLio
             get { return _namedSelections; }
         }
 
-        /// <summary>Counts every object change (creation, modification, deletion).</summary>
-        public int ChangeCount { get; private set; }
-
         public Part AddPart(string name)
         {
             var part = new Part(this, name, NewReferenceId());
@@ -123,7 +120,6 @@ namespace OblaLio
         public void Register(DocObject obj)
         {
             _objectsById[obj.Id] = obj;
-            ChangeCount++;
         }
 
         public void RegisterReference(uint referenceId, DocObject obj)
@@ -138,28 +134,14 @@ namespace OblaLio
 
         public void OnObjectModified(DocObject obj)
         {
-            ChangeCount++;
             Raise(ObjectModified, obj);
         }
 
         public void OnObjectDeleted(DocObject obj)
         {
-            ChangeCount++;
             foreach (NominalBody body in BodiesAt(obj))
             {
                 Raise(BodyRemoved, body);
-            }
-        }
-
-        public void OnObjectRestored(DocObject obj)
-        {
-            ChangeCount++;
-            foreach (NominalBody body in BodiesAt(obj))
-            {
-                if (!body.IsDeleted)
-                {
-                    Raise(BodyAdded, body);
-                }
             }
         }
 
@@ -215,19 +197,13 @@ namespace OblaLio
 
         public IAnsysPartReference PartReference
         {
-            get { return new AnsysPartReference(ReferenceId, Document.RootAssemblyId, Name); }
+            get { return new AnsysPartReference(ReferenceId, Name); }
         }
 
         /// <summary>The live bodies.</summary>
         public IList<NominalBody> Bodies
         {
             get { return Children.OfType<NominalBody>().Where(b => !b.IsDeleted).ToList(); }
-        }
-
-        /// <summary>The live beams.</summary>
-        public IList<Beam> Beams
-        {
-            get { return Children.OfType<Beam>().Where(b => !b.IsDeleted).ToList(); }
         }
 
         /// <summary>Adds an axis-aligned box body (a solid, or a sheet body when isSolid is false).</summary>
@@ -484,15 +460,12 @@ namespace OblaLio
         public NominalFace(NominalBody body, int index)
             : base(body)
         {
-            Index = index;
             Axis = index / 2;
             Side = index % 2;
             ReferenceId = Document.NewReferenceId();
             TopologyReference = new AnsysTopologyReference(ReferenceId, body.Part.ReferenceId, eTopologyType.Face);
             Document.RegisterReference(ReferenceId, this);
         }
-
-        public int Index { get; private set; }
 
         public int Axis { get; private set; }
 
@@ -521,24 +494,6 @@ namespace OblaLio
         {
             get { return _edges.Cast<INominalEdge>().ToList(); }
         }
-
-        /// <summary>Area of the face rectangle.</summary>
-        public double Area
-        {
-            get
-            {
-                double area = 1.0;
-                for (int a = 0; a < 3; a++)
-                {
-                    if (a != Axis)
-                    {
-                        area *= Body.Max[a] - Body.Min[a];
-                    }
-                }
-
-                return area;
-            }
-        }
     }
 
     /// <summary>
@@ -552,7 +507,6 @@ namespace OblaLio
         public NominalEdge(NominalBody body, int index)
             : base(body)
         {
-            Index = index;
             Axis = index / 4;
             int k = index % 4;
             int[] others = OtherAxes(Axis);
@@ -586,18 +540,11 @@ namespace OblaLio
             return EndVertices.Cast<INominalVertex>().ToList();
         }
 
-        public int Index { get; private set; }
-
         public int Axis { get; private set; }
 
         public uint ReferenceId { get; private set; }
 
         public IAnsysTopologyReference TopologyReference { get; private set; }
-
-        public NominalBody Body
-        {
-            get { return (NominalBody)ParentObject; }
-        }
 
         public ModelerEdge ModelerEdge { get; private set; }
 
@@ -631,7 +578,6 @@ namespace OblaLio
         public NominalVertex(NominalBody body, int index)
             : base(body)
         {
-            Index = index;
             Position = new[]
             {
                 (index & 1) == 0 ? body.Min[0] : body.Max[0],
@@ -644,8 +590,6 @@ namespace OblaLio
             EdgeList = new List<NominalEdge>();
             FaceList = new List<NominalFace>();
         }
-
-        public int Index { get; private set; }
 
         public double[] Position { get; private set; }
 
@@ -700,11 +644,6 @@ namespace OblaLio
         public IAnsysTopologyReference TopologyReference { get; private set; }
 
         public BeamSegment Segment { get; private set; }
-
-        public double Length
-        {
-            get { return Math.Sqrt(Enumerable.Range(0, 3).Sum(a => (End[a] - Start[a]) * (End[a] - Start[a]))); }
-        }
     }
 
     /// <summary>
@@ -725,11 +664,6 @@ namespace OblaLio
         public IAnsysTopologyReference TopologyReference
         {
             get { return Beam.TopologyReference; }
-        }
-
-        public double Length
-        {
-            get { return Beam.Length; }
         }
     }
 

@@ -340,18 +340,6 @@ namespace OblaLio
             Document.OnObjectDeleted(this);
         }
 
-        /// <summary>Reverses Delete (an undo in the host).</summary>
-        public virtual void Undelete()
-        {
-            if (!_isDeleted)
-            {
-                return;
-            }
-
-            _isDeleted = false;
-            Document.OnObjectRestored(this);
-        }
-
         public T GetParent<T>() where T : class
         {
             for (DocObject p = ParentObject; p != null; p = p.ParentObject)

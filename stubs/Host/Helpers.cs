@@ -34,11 +34,6 @@ namespace OblaLio
 
         public event EventHandler Disposed;
 
-        public bool IsDisposed
-        {
-            get { return _isDisposed; }
-        }
-
         public void Dispose()
         {
             if (_isDisposed)
@@ -99,17 +94,9 @@ namespace OblaLio
     /// </summary>
     public static class InvokeHelper
     {
-        private static int _invokeCount;
-
-        public static int InvokeCount
-        {
-            get { return _invokeCount; }
-        }
-
         public static IAsyncResult BeginInvoke(Task task)
         {
             Argument.IsNotNull("task", task);
-            _invokeCount++;
             if (task.Status == TaskStatus.Created)
             {
                 task.Start();

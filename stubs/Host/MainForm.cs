@@ -16,11 +16,8 @@ namespace OblaLio
     {
         public MeshingGraphicsUpdate(object sender, IList<IEvaluation> evaluations)
         {
-            Sender = sender;
             Evaluations = evaluations;
         }
-
-        public object Sender { get; private set; }
 
         public IList<IEvaluation> Evaluations { get; private set; }
     }

@@ -88,11 +88,6 @@ namespace AnsysInterfaces.MeshModeler
         /// </summary>
         public IList<IDynamicMeshMessage> Messages { get; private set; }
 
-        public IDynamicMeshMessage Message
-        {
-            get { return Messages.Count > 0 ? Messages[0] : null; }
-        }
-
         /// <summary>
         /// True when the message was removed because all its topologies were repaired.
         /// </summary>

@@ -121,20 +121,6 @@ namespace OblaLio.AnsysModeling.ModelManager
             get { return _queryHelper; }
         }
 
-        /// <summary>Number of box bodies the part manager holds.</summary>
-        public int BodiesInPartManager
-        {
-            get { return _bodiesInPartManager.Count; }
-        }
-
-        /// <summary>Stops following the document.</summary>
-        public void Detach()
-        {
-            Document.PartAdded -= OnPartAdded;
-            Document.BodyAdded -= OnBodyAdded;
-            Document.BodyRemoved -= OnBodyRemoved;
-        }
-
         private void AddPart(Part part)
         {
             _partManager.AddPart(Document.RootAssemblyId, part.ReferenceId, part.Name);

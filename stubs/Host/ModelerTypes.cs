@@ -154,12 +154,6 @@ namespace OblaLio.AnsysInterfaces.MeshModeler
 
     public class AnsysBlockMesh : IAnsysBlockMesh
     {
-        public AnsysBlockMesh(int elementCount, OblaLio.AnsysMeshState meshState)
-        {
-            ElementCount = elementCount;
-            MeshState = meshState;
-        }
-
         public int ElementCount { get; set; }
 
         public bool IsEmpty
@@ -192,11 +186,6 @@ namespace OblaLio.BlockModeler
 
     public class HexaBlocking : IBlocking, IHexaBlocking
     {
-        public HexaBlocking(IAnsysBlockMesh blockMesh)
-        {
-            BlockMesh = blockMesh;
-        }
-
         public IAnsysBlockMesh BlockMesh { get; set; }
 
         public IHexaBlocking GetHexaBlocking()
@@ -221,19 +210,6 @@ namespace OblaLio.BlockModeler
         {
             IBlocking blocking;
             return body != null && _blockings.TryGetValue(body, out blocking) ? blocking : null;
-        }
-
-        public static void SetBlocking(INominalBody body, IBlocking blocking)
-        {
-            Argument.IsNotNull("body", body);
-            if (blocking == null)
-            {
-                _blockings.Remove(body);
-            }
-            else
-            {
-                _blockings[body] = blocking;
-            }
         }
     }
 }

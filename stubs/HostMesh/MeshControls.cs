@@ -29,8 +29,6 @@ namespace OblaLio
 
     public interface IAnalysisMeshBeamSizeControl : IEvaluation, IAnsysMeshEdgeControlParameters
     {
-        new AnalysisMeshDefinition Definition { get; }
-
         ICollection<IBeam> Beams { get; }
     }
 
@@ -154,12 +152,6 @@ namespace OblaLio
             control.Attach(beams, control.Definition.Beams);
             control.CopyValues(copyFrom, typeof(IAnsysMeshEdgeControlParameters));
             return control;
-        }
-
-        /// <summary>The beam sizing on the beam, or null.</summary>
-        public static IAnalysisMeshBeamSizeControl GetControl(IBeam beam)
-        {
-            return FindAttached<IAnalysisMeshBeamSizeControl>(beam);
         }
     }
 

@@ -177,10 +177,6 @@ namespace OblaLio
         public int? NumCellsAcrossGaps { get; set; }
     }
 
-    public class AnsysMeshBodyControlParameters : IAnsysMeshBodyControlParameters
-    {
-    }
-
     public class AnsysMeshFaceStyleControlParameters : IAnsysMeshFaceStyleControlParameters
     {
         public MapMeshMethod Method { get; set; }

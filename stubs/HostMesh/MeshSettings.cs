@@ -218,11 +218,6 @@ namespace OblaLio
         {
         }
 
-        public ICollection<INominalBody> Bodies
-        {
-            get { return Attached<INominalBody>(); }
-        }
-
         public double? BodyDiagonal
         {
             get { return _bodyDiagonal; }
@@ -282,11 +277,6 @@ namespace OblaLio
         private AnalysisMeshFaceSettings(IPart parent)
             : base(parent)
         {
-        }
-
-        public ICollection<INominalFace> Faces
-        {
-            get { return Attached<INominalFace>(); }
         }
 
         public void CopyAllSettings(IAnalysisMeshFaceSettings source)
