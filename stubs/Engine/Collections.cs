@@ -43,11 +43,6 @@ namespace Ansys.Common.Interop.AnsCoreObjects
         {
             _items.Add(value);
         }
-
-        public List<uint> ToList()
-        {
-            return new List<uint>(_items);
-        }
     }
 
     /// <summary>
@@ -55,10 +50,6 @@ namespace Ansys.Common.Interop.AnsCoreObjects
     /// </summary>
     public interface ILongs
     {
-        int Count { get; }
-
-        long this[int index] { get; }
-
         void Add(long value);
     }
 
@@ -128,8 +119,6 @@ namespace Ansys.Common.Interop.HydraMesh
     public interface IAnsMINTColl
     {
         ulong Count { get; }
-
-        long this[ulong index] { get; }
     }
 
     public class AnsMINTColl : IAnsMINTColl
@@ -139,11 +128,6 @@ namespace Ansys.Common.Interop.HydraMesh
         public ulong Count
         {
             get { return (ulong)_items.Count; }
-        }
-
-        public long this[ulong index]
-        {
-            get { return _items[(int)index - 1]; }
         }
 
         public void Add(long value)

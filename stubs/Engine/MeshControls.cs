@@ -36,8 +36,6 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
 
     public interface IAnsMeshControlColl
     {
-        int Count { get; }
-        IAnsMeshControl this[int index] { get; }
         IAnsMeshControl CreateNewControl();
         void Clear();
     }
@@ -57,11 +55,6 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
         public IList<DSRefData> References
         {
             get { return _references; }
-        }
-
-        public IList<KeyValuePair<uint, uint>> Topologies
-        {
-            get { return _topologies; }
         }
 
         public void SetType(DSMeshControls type)
@@ -134,16 +127,6 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
     public class AnsMeshControlColl : IAnsMeshControlColl
     {
         private readonly List<AnsMeshControl> _controls = new List<AnsMeshControl>();
-
-        public int Count
-        {
-            get { return _controls.Count; }
-        }
-
-        public IAnsMeshControl this[int index]
-        {
-            get { return _controls[index]; }
-        }
 
         public IEnumerable<AnsMeshControl> Controls
         {

@@ -203,19 +203,6 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
         /// </summary>
         public ulong MaxElementsPerBody { get; set; }
 
-        /// <summary>
-        /// Translated lines about what the last operations did.
-        /// </summary>
-        public IList<string> Report
-        {
-            get { return _report; }
-        }
-
-        public IDictionary<uint, TopologyDriverInput> TopologyInputs
-        {
-            get { return _inputs; }
-        }
-
         public int MeshingDriverMode { get; set; }
         public _MeshingContext MeshingContext { get; set; }
         public IMeshingState MeshingState { get; set; }
@@ -977,11 +964,6 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
             {
                 FinishPartDisplay(partId, MessageSeverity.mSev_Data);
             }
-        }
-
-        public IEnumerable<uint> SnapshotKeys
-        {
-            get { return _snapshots.Keys; }
         }
 
         public void DiscardMeshOperation(uint undoKey)

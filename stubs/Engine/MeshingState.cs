@@ -166,16 +166,9 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
         /// </summary>
         public string LogDirectory { get; set; }
 
-        public string LastLogFile { get; private set; }
-
         public IDictionary<uint, ReferenceState> References
         {
             get { return _refs; }
-        }
-
-        public ICollection<uint> DeletedReferences
-        {
-            get { return _deleted; }
         }
 
         public _MeshingProcessState ConfigurationState
@@ -289,17 +282,6 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
         {
             ReferenceState state = Get(refId);
             return state != null && state.HasMeshData;
-        }
-
-        public bool isNeedsConnected(uint refId)
-        {
-            ReferenceState state = Get(refId);
-            return state != null && state.NeedsConnected;
-        }
-
-        public bool isDeleted(uint refId)
-        {
-            return _deleted.Contains(refId);
         }
 
         /// <summary>
@@ -619,7 +601,6 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
                     writer.WriteLine("{0}\t{1}\t{2}", message._MessageSeverity, message._MessageId, string.Join(" ", message.GetRefIds()));
                 }
             }
-            LastLogFile = fileName;
         }
 
         public void AddMessageInfo(string messageId, MessageSeverity severity, uint objRefId, ICollection<uint> refIds)
@@ -743,11 +724,6 @@ namespace Ansys.Common.Interop.AnsMeshingDriver
                     state.PartManager = value as PmPartMgr;
                 }
             }
-        }
-
-        public IEnumerable<MeshingState> States
-        {
-            get { return _states.Values; }
         }
 
         public void InitializeMeshingState(_MeshingContext context)

@@ -90,12 +90,6 @@ namespace Ansys.Modeling.Modeler
     {
         public ModelerEdgeKeyEdgeRefIdPair(long edgeKey, uint edgeRefId)
         {
-            EdgeKey = edgeKey;
-            EdgeRefId = edgeRefId;
         }
-
-        public long EdgeKey { get; private set; }
-
-        public uint EdgeRefId { get; private set; }
     }
 }

@@ -546,11 +546,6 @@ namespace Ansys.Common.Interop.DSPartMgr
             get { return new PmAssemblyColl(new List<PmAssembly>(_assemblies)); }
         }
 
-        public IEnumerable<PmPart> AllParts
-        {
-            get { return _parts.Values; }
-        }
-
         public PmAssembly AddAssembly(uint assemblyId)
         {
             PmAssembly existing = FindAssembly(assemblyId);
@@ -577,20 +572,6 @@ namespace Ansys.Common.Interop.DSPartMgr
                 assembly.PartList.Add(part);
             }
             return part;
-        }
-
-        public void RemovePart(uint partId)
-        {
-            PmPart part;
-            if (!_parts.TryGetValue(partId, out part))
-            {
-                return;
-            }
-            _parts.Remove(partId);
-            foreach (PmAssembly assembly in _assemblies)
-            {
-                assembly.PartList.Remove(part);
-            }
         }
 
         public IPmAssembly get_AssemblyById(uint assemblyId)

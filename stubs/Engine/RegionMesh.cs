@@ -126,7 +126,6 @@ namespace Ansys.Common.Interop.HydraMesh
         public double _MinMetric;
         public double _AvgMetric;
         public double _StdDeviation;
-        public ulong _NumElements;
     }
 
     /// <summary>
@@ -692,10 +691,6 @@ namespace Ansys.Common.Interop.HydraMesh
         IRegionMeshDisplay RegionMeshDisplay { get; }
 
         bool IsEmptyMesh();
-        ulong NumNodes();
-        ulong NumVolElem();
-        ulong NumFaceElem();
-        ulong NumEdgeElem();
         void NumNodesByRef(uint refId, NodeTypeEnum type, out ulong numNodes);
         void GetFaceElemIdListByRef(uint refId, FaceElemTypeEnum type, out IAnsMINTColl elemIds);
         IPrincipalRegionMesh GetPrincipalRegionMesh(uint refId);
@@ -722,8 +717,6 @@ namespace Ansys.Common.Interop.HydraMesh
         public string LogDirectory { get; set; }
 
         public RegionMeshConfig Config { get; set; }
-
-        public string LastLogFile { get; private set; }
 
         public IEnumerable<BodyMeshData> Bodies
         {
@@ -824,11 +817,6 @@ namespace Ansys.Common.Interop.HydraMesh
         public ulong NumFaceElem()
         {
             return (ulong)_bodies.Values.Sum(b => (decimal)b.FaceElemsTotal);
-        }
-
-        public ulong NumEdgeElem()
-        {
-            return 0;
         }
 
         public ulong NumElements()
@@ -946,7 +934,6 @@ namespace Ansys.Common.Interop.HydraMesh
             {
                 WriteLog(writer, fileType);
             }
-            LastLogFile = fileName;
         }
 
         public void WriteLog(TextWriter writer, LogFileTypeEnum fileType)
@@ -1037,15 +1024,11 @@ namespace Ansys.Common.Interop.HydraMesh
 
         public uint Id { get; set; }
 
-        public uint AssemblyId { get; private set; }
-
         public IPmPartMgr PartManager { get; private set; }
 
         public IAssemblyDisplayMeshModProvider DisplayMeshProvider { get; set; }
 
         public string LogDirectory { get; set; }
-
-        public string LastLogFile { get; private set; }
 
         public IRegionMeshConfigEdit RegionMeshConfigEdit
         {
@@ -1064,7 +1047,6 @@ namespace Ansys.Common.Interop.HydraMesh
 
         public void SetPartManager(uint assemblyId, IPmPartMgr partManager)
         {
-            AssemblyId = assemblyId;
             PartManager = partManager;
         }
 
@@ -1115,11 +1097,6 @@ namespace Ansys.Common.Interop.HydraMesh
                 }
             }
             return null;
-        }
-
-        public void RemovePartMesh(uint partId)
-        {
-            _meshes.Remove(partId);
         }
 
         public bool TryFind(uint refId, out RegionMesh mesh, out BodyMeshData body, out ABrTopoKind kind, out int index)
@@ -1313,7 +1290,6 @@ namespace Ansys.Common.Interop.HydraMesh
             {
                 summary._AvgMetric = sum / count;
                 summary._StdDeviation = Math.Sqrt(Math.Max(0.0, sumSq / count - summary._AvgMetric * summary._AvgMetric));
-                summary._NumElements = (ulong)count;
             }
             return summary;
         }
@@ -1335,7 +1311,6 @@ namespace Ansys.Common.Interop.HydraMesh
                     mesh.WriteLog(writer, fileType);
                 }
             }
-            LastLogFile = fileName;
         }
 
         /// <summary>
@@ -1447,11 +1422,6 @@ namespace Ansys.Common.Interop.HydraMesh
         {
             _configs.RemoveAll(w => !w.IsAlive);
             _configs.Add(new WeakReference(config));
-        }
-
-        public IList<RegionMeshConfig> RegionMeshConfigs
-        {
-            get { return _configs.Select(w => w.Target as RegionMeshConfig).Where(c => c != null).ToList(); }
         }
     }
 }
