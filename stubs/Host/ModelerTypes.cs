@@ -167,8 +167,6 @@ namespace OblaLio.AnsysInterfaces.MeshModeler
 
 namespace OblaLio.BlockModeler
 {
-    using System.Collections.Generic;
-
     using OblaLio.AnsysInterfaces.MeshModeler;
 
     public interface IHexaBlocking
@@ -200,16 +198,13 @@ namespace OblaLio.BlockModeler
     }
 
     /// <summary>
-    /// Blockings by body (bodies without one have none).
+    /// Blockings by body; the stand-in's bodies have none.
     /// </summary>
     public static class Blocking
     {
-        private static readonly Dictionary<INominalBody, IBlocking> _blockings = new Dictionary<INominalBody, IBlocking>();
-
         public static IBlocking GetBlocking(INominalBody body)
         {
-            IBlocking blocking;
-            return body != null && _blockings.TryGetValue(body, out blocking) ? blocking : null;
+            return null;
         }
     }
 }

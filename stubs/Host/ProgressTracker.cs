@@ -11,8 +11,6 @@ namespace AnsysInterfaces.Progress
 
 namespace OblaLio
 {
-    using System.Collections.Generic;
-
     using global::AnsysInterfaces.Progress;
 
     /// <summary>
@@ -27,19 +25,12 @@ namespace OblaLio
         {
         }
 
-        private readonly List<ProgressTrackerParallelTask> _parallelTasks = new List<ProgressTrackerParallelTask>();
-
         /// <summary>
-        /// The parallel sub-task with that id, or null when there is none.
+        /// The parallel sub-task with that id, or null when there is none (the stand-in's tasks have none).
         /// </summary>
         public ProgressTrackerParallelTask GetParallelTask(int taskId)
         {
-            if (taskId < 0 || taskId >= _parallelTasks.Count)
-            {
-                return null;
-            }
-
-            return _parallelTasks[taskId];
+            return null;
         }
     }
 
