@@ -50,6 +50,10 @@ namespace LorlaLin
                 return false;
             }
 
+            // a folder of this export's own, so that no stale or concurrent file is packed
+            tempDir = Path.Combine(tempDir, Path.GetRandomFileName());
+            Directory.CreateDirectory(tempDir);
+
             var acmoHeaderFile = Path.Combine(tempDir, "mesh.acmo");
             var pmdbFile = Path.Combine(tempDir, "geometry.pmdb");
             var statsFile = Path.Combine(tempDir, "mesh.mshst");
@@ -99,43 +103,51 @@ namespace LorlaLin
 
             var unsContentsSuccess = File.Exists(options.UNSMeshFileForEngineeringTopology);
 
-            var zipFile = new ZipFile();
-            zipFile.UseZip64WhenSaving = Zip64Option.AsNecessary;
+            try
+            {
+                using (var zipFile = new ZipFile())
+                {
+                    zipFile.UseZip64WhenSaving = Zip64Option.AsNecessary;
 
-            if (acmoHeaderSuccess)
-            {
-                zipFile.AddFile(acmoHeaderFile, "");
-            }
+                    if (acmoHeaderSuccess)
+                    {
+                        zipFile.AddFile(acmoHeaderFile, "");
+                    }
 
-            if (pmdbSuccess)
-            {
-                zipFile.AddFile(pmdbFile, "");
-            }
+                    if (pmdbSuccess)
+                    {
+                        zipFile.AddFile(pmdbFile, "");
+                    }
 
-            if (stateSuccess)
-            {
-                zipFile.AddFile(statsFile, "");
-            }
+                    if (stateSuccess)
+                    {
+                        zipFile.AddFile(statsFile, "");
+                    }
 
-            if (unsContentsSuccess)
-            {
-                zipFile.AddFile(options.UNSMeshFileForEngineeringTopology, "");
-            }
+                    if (unsContentsSuccess)
+                    {
+                        zipFile.AddFile(options.UNSMeshFileForEngineeringTopology, "");
+                    }
 
-            zipFile.Save(path);
-
-            // cleanup our cache folder
-            if (acmoHeaderSuccess)
-            {
-                File.Delete(acmoHeaderFile);
+                    zipFile.Save(path);
+                }
             }
-            if (pmdbSuccess)
+            finally
             {
-                File.Delete(pmdbFile);
-            }
-            if (stateSuccess)
-            {
-                File.Delete(statsFile);
+                // cleanup our cache folder
+                if (acmoHeaderSuccess)
+                {
+                    File.Delete(acmoHeaderFile);
+                }
+                if (pmdbSuccess)
+                {
+                    File.Delete(pmdbFile);
+                }
+                if (stateSuccess)
+                {
+                    File.Delete(statsFile);
+                }
+                Directory.Delete(tempDir, true);
             }
 
             return true;
@@ -244,7 +256,7 @@ namespace LorlaLin
 
             bool skipAll = false;
 
-            if (partIdsToBeSkipped != null && !CollectionHelper.IsEmpty(partIdsToBeSkipped))
+            if (partIdsToBeSkipped != null && !CollectionHelper.IsEmpty(partIdsToBeSkipped) && partCopy.get_AssemblyById(assemblyId) != null)
             {
                 IPmAssembly topLevelAssembly = partCopy.get_AssemblyById(assemblyId);
 

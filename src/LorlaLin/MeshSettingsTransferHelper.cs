@@ -145,7 +145,7 @@ namespace OblaLio.LorlaLin
             IAnalysisMeshFaceSettings sourceFaceSettings = sourceFace.IsDeleted ? default(IAnalysisMeshFaceSettings) : AnalysisMeshFaceSettings.GetSettings(sourceFace);
 
             // If no Mesh Settings were set on the specific face, check if the design component level Mesh Settings have any more updated values.
-            if (sourceFaceSettings == null)
+            if (sourceFaceSettings == null && destinationFaces.Any())
             {
                 // Attempt to find a destination body to find the body occurrence with the list of faces.
                 INominalBody parBody = FindValidParentBodyFromEvals(destinationFaces.OfType<IEvaluation>().ToList());

@@ -227,6 +227,8 @@ namespace LorlaLin
             {
                 case eTopologyType.eTopologyType_RegionCell:
                     IPrincipalRegionMesh principalMesh = regionMesh.GetPrincipalRegionMesh((uint)(topologyReference.ReferenceId));
+                    if (principalMesh == null)
+                        break;
                     numMidNodes = (int)principalMesh.NumNodesByType(NodeTypeEnum.NodeType_Mid);
                     numCornerNodes = (int)principalMesh.NumNodesByType(NodeTypeEnum.NodeType_Corner);
                     numSharedNodes = (int)principalMesh.NumNodesByType(NodeTypeEnum.NodeType_Shared);
@@ -300,7 +302,8 @@ namespace LorlaLin
             }
 
             var meshStatsInfo = new MeshStatisticsInfo();
-            meshStatsInfo.FillHydraMeshData(_regionMeshConfig.FillHydraMeshInfoByRefColl(dsRefColl));
+            if (_regionMeshConfig != null)
+                meshStatsInfo.FillHydraMeshData(_regionMeshConfig.FillHydraMeshInfoByRefColl(dsRefColl));
             return meshStatsInfo;
         }
     }

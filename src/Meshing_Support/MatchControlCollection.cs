@@ -233,7 +233,7 @@ namespace LorlaLin
         {
             foreach (double attr in lowAxisZVZ)
             {
-                CollectionHelper.AddUnique(this._lowAxisZVZ, attr);
+                this._lowAxisZVZ.Add(attr);
             }
         }
 
@@ -257,7 +257,7 @@ namespace LorlaLin
         {
             foreach (double attr in lowAxisZVX)
             {
-                CollectionHelper.AddUnique(this._lowAxisZVX, attr);
+                this._lowAxisZVX.Add(attr);
             }
         }
 

@@ -350,8 +350,8 @@ namespace LorlaLin
                 return -1;
             }
 
-            // Free up the next free task ID
-            this._nextTaskId = _nextTaskId > 1 ? _nextTaskId - 1 : 0;
+            // Free up the next free task ID, if it was the last one handed out
+            this._nextTaskId = taskId == _nextTaskId - 1 ? taskId : _nextTaskId;
 
             // Blank the display data for the task
             if ((this._progressTrackerTask != null) && (taskId >= 0))
@@ -488,6 +488,7 @@ namespace LorlaLin
             Regex wordsRegEx = new Regex(@"\w(?<!\d)[\w'-]*");
 
             MatchCollection wordMatches = wordsRegEx.Matches(origMessage);
+            int offset = 0;
             foreach (Match match in wordMatches)
             {
                 foreach (Capture matchString in match.Captures)
@@ -496,7 +497,8 @@ namespace LorlaLin
                     string translatedWord = Properties.Resources.ResourceManager.GetString(key);
                     if (!string.IsNullOrEmpty(translatedWord))
                     {
-                        translatedMessage.Replace(key, translatedWord);
+                        translatedMessage.Replace(key, translatedWord, matchString.Index + offset, key.Length);
+                        offset += translatedWord.Length - key.Length;
                     }
                 }
             }

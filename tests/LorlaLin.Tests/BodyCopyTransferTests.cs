@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using OblaLio;
+using OblaLio.LorlaLin;
 using Xunit;
 
 namespace LorlaLinTests
@@ -39,6 +41,17 @@ namespace LorlaLinTests
             Assert.Equal(0.05, AnalysisMeshFaceSettings.GetSettings(copy.FaceList[4]).MinimumSize);
             Assert.Null(AnalysisMeshFaceSettings.GetSettings(copy.FaceList[0]));
             Assert.Equal(new IEvaluation[] { copy }.Concat(copy.FaceList), _model.LorlaLin.CachedTopos.OrderBy(eval => eval.Id.Value));
+        }
+
+        [Fact]
+        public void ARestartedDriverStillTransfersACopyOnce()
+        {
+            _model.Mesh();
+            _model.LorlaLin.ResetMeshingDriver();
+            _model.Mesh();
+
+            var copied = (Delegate)typeof(NominalBody).GetField("NominalBodyCopied", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.Single(copied.GetInvocationList(), handler => handler.Target == _model.LorlaLin);
         }
 
         [Fact]
@@ -95,6 +108,7 @@ namespace LorlaLinTests
             var edgeSize = (AnalysisMeshEdgeControl)AnalysisMeshEdgeControl.Create(_model.Part, new List<INominalEdge> { large.EdgeList[0], large.EdgeList[8] }, null, null);
             edgeSize.SizeMode = AnalysisEdgeControlSizeMode.NumberOfDivisions;
             edgeSize.EdgeDivision = 6;
+            AnalysisMeshMatchControl.Create(_model.Part, new List<INominalFace> { large.FaceList[1], large.FaceList[2] }, null, null, null, null);
 
             // moved: the source is gone when the copy arrives, so each edge takes its share (lengths 2 and 1)
             large.Delete();
@@ -103,6 +117,33 @@ namespace LorlaLinTests
             Assert.Equal(4, AnalysisMeshEdgeControl.GetControl(moved.EdgeList[0]).EdgeDivision);
             Assert.Equal(2, AnalysisMeshEdgeControl.GetControl(moved.EdgeList[8]).EdgeDivision);
             Assert.True(edgeSize.IsDeleted);
+            // and each face of a moved match control gets a whole control of its own
+            Assert.Equal(new[] { moved.FaceList[1] }, AnalysisMeshMatchControl.GetControl(moved.FaceList[1]).Faces);
+            Assert.Equal(new[] { moved.FaceList[2] }, AnalysisMeshMatchControl.GetControl(moved.FaceList[2]).Faces);
+        }
+
+        [Fact]
+        public void AnInflationGoesOverWithoutATargetItsEdgesDoNotTouchAndOnASheetKeepsFacesAndEdgesApart()
+        {
+            NominalBody small = _model.Small;
+            INominalFace farFace = small.FaceList.First(face => !face.Edges.Contains(small.EdgeList[0]));
+            var inflation = (AnalysisMeshBoundaryLayersControl)AnalysisMeshBoundaryLayersControl.Create(_model.Part, new List<INominalEdge> { small.EdgeList[0] },
+                null, new Dictionary<IEvaluation, IEvaluation> { { farFace, farFace } });
+            inflation.NumLayers = 3;
+
+            NominalBody copy = small.Copy(new[] { 0.0, 3.0, 0.0 });
+
+            IAnalysisMeshBoundaryLayersControl copied = AnalysisMeshBoundaryLayersControl.GetControl(copy.EdgeList[0]);
+            Assert.Equal(3, copied.NumLayers);
+            Assert.Empty(copied.DirectionTargets);
+
+            NominalBody sheet = _model.Part.AddBoxBody(new[] { 0.0, 5.0, 0.0 }, new[] { 1.0, 6.0, 0.0 }, false);
+            AnsysMeshControlTransferHelper.TransferMeshBoundaryLayersControl(new Dictionary<INominalFace, HashSet<INominalFace>>(),
+                new Dictionary<INominalEdge, HashSet<INominalEdge>>(),
+                new Dictionary<IAnalysisMeshBoundaryLayersControl, HashSet<IEvaluation>> { { inflation, new HashSet<IEvaluation> { sheet.FaceList[2], sheet.EdgeList[1] } } });
+
+            Assert.Equal(new[] { sheet.FaceList[2] }, AnalysisMeshBoundaryLayersControl.GetControl(sheet.FaceList[2]).Faces);
+            Assert.Equal(new[] { sheet.EdgeList[1] }, AnalysisMeshBoundaryLayersControl.GetControl(sheet.EdgeList[1]).Edges);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using Ansys.Common.Interop.AnsMeshingDriver;
 using AnsysInterfaces.MeshModeler;
 using DxWrapper;
+using LorlaLin;
 using LorlaLin.MeshDisplayData;
 using Foundation;
 using OblaLio;
@@ -51,12 +52,21 @@ namespace LorlaLinTests
             IMeshStatisticsInfo info = statistics.GetMeshStatisticsInfo(model.Bodies);
             Assert.Equal(530, info.TotalNodes);
             Assert.Equal(320, info.NumberOfHexahedralElements);
+            Assert.Equal(0, new MeshStatistics(null, model.ModelManager).GetMeshStatisticsInfo(model.Bodies).TotalNodes);
 
             model.Settings = AnsysMeshSettingsParameters.Uniform(0);
             model.Mesh(new[] { model.Large.TopologyReference });
             statistics.GetNodeAndElementDistributions(new[] { model.Large.TopologyReference }, out mid, out corner, out shared,
                 out line, out beam, out tri, out quad, out wedge, out pyramid, out tet, out hex, out poly);
             Assert.Equal(new[] { 0, 0, 0, 64 }, new[] { corner, shared, hex, model.Elements(model.Small.TopologyReference) });
+
+            // a body deleted before it was ever meshed has no mesh in its meshed part: it counts nothing
+            var partial = new TestModel();
+            partial.Mesh(new[] { partial.Large.TopologyReference });
+            partial.Small.Delete();
+            partial.LorlaLin.MeshStatistics.GetNodeAndElementDistributions(new[] { partial.Small.TopologyReference }, out mid, out corner, out shared,
+                out line, out beam, out tri, out quad, out wedge, out pyramid, out tet, out hex, out poly);
+            Assert.Equal(new[] { 0, 0 }, new[] { corner, hex });
         }
 
         [Fact]
@@ -139,6 +149,8 @@ namespace LorlaLinTests
         public void GlobalOptionDefaultsFollowTheDiagonalAndPhysicsAndBoxesSweepAlongTheirLongestAxis()
         {
             var model = new TestModel();
+            Part flatPart = model.Document.AddPart("Flat");
+            flatPart.AddBoxBody(new[] { 5.0, 0.0, 0.0 }, new[] { 6.0, 0.0, 1.0 });
             model.Mesh();
             IAnsysGlobalMeshOptions options = model.LorlaLin.GlobalMeshOptions;
 
@@ -162,7 +174,8 @@ namespace LorlaLinTests
             Assert.True(options.IsBodySweepable(model.Large.TopologyReference));
             Assert.Equal(new IEvaluation[] { model.Small, model.Large }, options.FindSweepableBodiesOnPart(model.Part.ReferenceId));
             ICollection<IEvaluation> bodies, sourceTarget, mappable;
-            Assert.True(options.FindAllSweepableBodiesInfoOnParts(new List<uint> { model.Part.ReferenceId }, out bodies, out sourceTarget, out mappable));
+            // a part with nothing to sweep or map is passed over
+            Assert.True(options.FindAllSweepableBodiesInfoOnParts(new List<uint> { flatPart.ReferenceId, model.Part.ReferenceId }, out bodies, out sourceTarget, out mappable));
             Assert.Equal(2, bodies.Count);
             Assert.Equal(4, sourceTarget.Count);
             Assert.True(options.FindSourceTargetFacesOnSweepableBody(model.Large.TopologyReference, out sourceTarget, out mappable));

@@ -58,6 +58,18 @@ namespace LorlaLinTests
         }
 
         [Fact]
+        public void AMatchControlKeepsEveryComponentOfItsAxes()
+        {
+            var match = new LorlaLin.MatchControlCollection();
+            match.AddHighAxisZVZ(new[] { 0.0, 0.0, 1.0 });
+            match.AddLowAxisZVZ(new[] { 0.0, 0.0, 1.0 });
+            match.AddLowAxisZVX(new[] { 1.0, 0.0, 0.0 });
+
+            Assert.Equal(match.HighAxisZVZ, match.LowAxisZVZ);
+            Assert.Equal(new[] { 1.0, 0.0, 0.0 }, match.LowAxisZVX);
+        }
+
+        [Fact]
         public void ABodyTheEngineRejectsEndsFailedWithAnErrorMessage()
         {
             var model = new TestModel { Settings = AnsysMeshSettingsParameters.Uniform(0) };

@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Ansys.Common.Interop.AnsMeshingDriver;
+using AnsysInterfaces.CAEInterface;
 using AnsysInterfaces.MeshModeler;
 using LorlaLin;
 using OblaLio;
 using OblaLio.AnsysModelingInterfaces.ComponentReferences;
+using OblaLio.LorlaLin;
 using Xunit;
 
 namespace LorlaLinTests
@@ -115,6 +117,63 @@ namespace LorlaLinTests
             Assert.DoesNotContain(smallMessage, repair.Messages);
             Assert.Single(repair.Messages);
             Assert.Contains(model.Large.TopologyReference, repair.Messages[0].Objects);
+
+            // a message the plug-in adds itself is announced once
+            ((DynamicMeshRepairMessages)repair).AddMessage(model.Small.TopologyReference, "note", MeshMessageType.Warning);
+            Assert.Equal(2, added.Count);
+        }
+
+        [Fact]
+        public void RepairMessagesOfOneObjectMergeAndLoseEachRepairedTopology()
+        {
+            var model = new TestModel();
+            MeshingState state = StateOf(model);
+            NominalEdge edgeA = model.Small.EdgeList[0];
+            NominalEdge edgeB = model.Small.EdgeList[1];
+            state.AddMessageInfo("ID_EdgesDefeatured", MessageSeverity.Warning, 7, new List<uint> { edgeA.ReferenceId });
+            state.AddMessageInfo("ID_EdgesDefeatured", MessageSeverity.Warning, 7, new List<uint> { edgeB.ReferenceId });
+            var repair = new DynamicMeshRepairMessages(model.ModelManager);
+
+            repair.UpdateMessages(state);
+            Assert.Equal(new[] { edgeA.TopologyReference, edgeB.TopologyReference }, repair.Messages.Single().Objects.ToArray());
+
+            repair.RepairedTopolgy(new[] { edgeB.TopologyReference }, state);
+            Assert.Equal(new[] { edgeA.TopologyReference }, repair.Messages.Single().Objects.ToArray());
+        }
+
+        private class TopologyUpdates : IAnsysTopologyUpdateCollection
+        {
+            public bool HasUpdates
+            {
+                get { return true; }
+            }
+
+            public IAnsysMeshUpdatedTopologyCollection Created { get; } = new AnsysMeshUpdatedTopologyCollection();
+
+            public IAnsysMeshUpdatedTopologyCollection Modified { get; } = new AnsysMeshUpdatedTopologyCollection();
+
+            public IAnsysMeshUpdatedTopologyCollection Deleted { get; } = new AnsysMeshUpdatedTopologyCollection();
+        }
+
+        [Fact]
+        public void TopologyUpdatesGiveAMessageForEachKindOfChangeOfAPart()
+        {
+            var model = new TestModel();
+            var updates = new TopologyUpdates();
+            updates.Modified.Bodies.Add(model.Small.TopologyReference);
+            updates.Created.Faces.Add(model.Large.FaceList[0].TopologyReference);
+            updates.Deleted.Edges.Add(model.Large.EdgeList[0].TopologyReference);
+            updates.Deleted.Edges.Add(model.Large.EdgeList[1].TopologyReference);
+            var results = new MeshingResults();
+
+            results.AddMessagesGroupedByPartId(updates);
+            results.AddAllGroupedMessages();
+
+            uint part = model.Part.ReferenceId;
+            Assert.Equal(new[] { "Part " + part + ": mesh modified.", "Part " + part + ": mesh created.", "Mesh deleted: 2 edges" },
+                         Enumerable.Range(0, results.Count).Select(i => results[i].Message));
+            Assert.Equal(new[] { model.Small.TopologyReference }, results[0].Objects.ToArray());
+            Assert.Equal(new[] { model.Large.FaceList[0].TopologyReference }, results[1].Objects.ToArray());
         }
     }
 }

@@ -258,7 +258,7 @@ namespace LorlaLin
             }
             if (fCount > 0)
             {
-                msg = string.Format((fCount > 1) ? LorlaLin.Properties.Resources.FacesAddedToMesh :
+                msg += (string.IsNullOrEmpty(msg) ? string.Empty : " ") + string.Format((fCount > 1) ? LorlaLin.Properties.Resources.FacesAddedToMesh :
                         LorlaLin.Properties.Resources.FaceAddedToMesh, fCount,
                         string.Format("{0:0.00}", time.TotalSeconds));
             }
@@ -361,7 +361,7 @@ namespace LorlaLin
             }
             foreach (KeyValuePair<uint, List<IAnsysTopologyReference>> kvp in modifiedPartsMap)
             {
-                AddGroupedMessage(kvp.Key, string.Format(updateMsg, kvp.Key), MeshMessageType.Info, kvp.Value);
+                AddMessage(string.Format(updateMsg, kvp.Key), MeshMessageType.Info, kvp.Value);
             }
 
             updateMsg = LorlaLin.Properties.Resources.MeshingResultsCreated;
@@ -380,7 +380,7 @@ namespace LorlaLin
             }
             foreach (KeyValuePair<uint, List<IAnsysTopologyReference>> kvp in createdPartsMap)
             {
-                AddGroupedMessage(kvp.Key, string.Format(updateMsg, kvp.Key), MeshMessageType.Info, kvp.Value);
+                AddMessage(string.Format(updateMsg, kvp.Key), MeshMessageType.Info, kvp.Value);
             }
 
             Dictionary<uint, List<IAnsysTopologyReference>> deletedPartsMap = new Dictionary<uint, List<IAnsysTopologyReference>>();
@@ -432,7 +432,7 @@ namespace LorlaLin
                     sb.AppendFormat(string.Format((edgeCount > 1) ? Resources.MeshingResultsDeletedEdgesCount : Resources.MeshingResultsDeletedEdgeCount, edgeCount));
                 }
 
-                AddGroupedMessage(topoInfo.Key, sb.ToString(), MeshMessageType.Info, new List<IAnsysTopologyReference>());
+                AddMessage(sb.ToString(), MeshMessageType.Info, new List<IAnsysTopologyReference>());
             }
         }
 

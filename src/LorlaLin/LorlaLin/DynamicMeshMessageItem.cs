@@ -91,7 +91,7 @@ namespace LorlaLin
 			{
 				return false;
 			}
-			if (!x.Objects.Equals(y.Objects))
+			if (!new HashSet<IAnsysTopologyReference>(x.Objects).SetEquals(y.Objects))
 			{
 				return false;
 			}

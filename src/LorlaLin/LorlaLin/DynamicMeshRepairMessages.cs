@@ -186,20 +186,25 @@ namespace LorlaLin
 				{
 					DynamicMeshMessageItem dynamicMeshMessageItem = new DynamicMeshMessageItem(this, messageInfoByIndex._MessageId, type, geometryReferencesFromMessage);
 					hashSet.Add(dynamicMeshMessageItem);
-					foreach (IAnsysTopologyReference key in geometryReferencesFromMessage)
+					if (messageInfoByIndex._ObjRefId != 0U)
 					{
-						if (!_topoMapToMessages.ContainsKey(key))
+						dictionary.Add(messageInfoByIndex._ObjRefId, dynamicMeshMessageItem);
+					}
+					repairMessage = dynamicMeshMessageItem;
+				}
+				foreach (IAnsysTopologyReference key in geometryReferencesFromMessage)
+				{
+					if (!_topoMapToMessages.ContainsKey(key))
+					{
+						ICollection<IDynamicMeshMessage> value = new HashSet<IDynamicMeshMessage>
 						{
-							ICollection<IDynamicMeshMessage> value = new HashSet<IDynamicMeshMessage>
-							{
-								dynamicMeshMessageItem
-							};
-							this._topoMapToMessages.Add(key, value);
-						}
-						else
-						{
-							this._topoMapToMessages[key].Add(dynamicMeshMessageItem);
-						}
+							repairMessage
+						};
+						this._topoMapToMessages.Add(key, value);
+					}
+					else
+					{
+						this._topoMapToMessages[key].Add(repairMessage);
 					}
 				}
 			}
@@ -272,7 +277,9 @@ namespace LorlaLin
 				objectId
 			};
 			DynamicMeshMessageItem dynamicMeshMessageItem = new DynamicMeshMessageItem(this, msg, level, objects);
+			_messages.CollectionChanged -= MessagesOnCollectionChanged;
 			_messages.AddUnique(dynamicMeshMessageItem);
+			_messages.CollectionChanged += MessagesOnCollectionChanged;
 			if (MessageAdded == null)
 			{
 				return;

@@ -85,7 +85,7 @@ namespace OblaLio.LorlaLin
         private static IAnalysisMeshFaceControl FindSizeControlOnFace(INominalFace sourceFace, ICollection<INominalFace> destinationFaces)
         {
             var faceControl = sourceFace.IsDeleted ? null : AnalysisMeshFaceControl.GetControl(sourceFace);
-            if (faceControl == null)
+            if (faceControl == null && destinationFaces.Any())
             {
                 var parBody = AnsysMeshSettingsTransferHelper.FindValidParentBodyFromEvals(destinationFaces.OfType<IEvaluation>().ToList());
                 faceControl = Occurrence.GetMaster(parBody)
@@ -194,7 +194,7 @@ namespace OblaLio.LorlaLin
         private static IAnalysisMeshEdgeControl FindSizeControlOnEdge(INominalEdge sourceEdge, ICollection<INominalEdge> destinationEdges)
         {
             var edgeControl = sourceEdge.IsDeleted ? null : AnalysisMeshEdgeControl.GetControl(sourceEdge);
-            if (edgeControl == null)
+            if (edgeControl == null && destinationEdges.Any())
             {
                 var parBody = AnsysMeshSettingsTransferHelper.FindValidParentBodyFromEvals(destinationEdges.OfType<IEvaluation>().ToList());
                 edgeControl = Occurrence.GetMaster(parBody)
@@ -329,7 +329,7 @@ namespace OblaLio.LorlaLin
         private static IAnalysisMeshFaceStyleControl FindStyleControlOnFace(INominalFace sourceFace, ICollection<INominalFace> destinationFaces)
         {
             var faceControl = sourceFace.IsDeleted ? null : AnalysisMeshFaceStyleControl.GetControl(sourceFace);
-            if (faceControl == null)
+            if (faceControl == null && destinationFaces.Any())
             {
                 var parBody = AnsysMeshSettingsTransferHelper.FindValidParentBodyFromEvals(destinationFaces.OfType<IEvaluation>().ToList());
                 faceControl = Occurrence.GetMaster(parBody)
@@ -397,7 +397,7 @@ namespace OblaLio.LorlaLin
                 }
                 if (hasSingleParentBody && nonCreatingFaces)
                 {
-                    var control = AnalysisMeshMatchControl.Create(destinationFace.GetParent<IPart>(), destinationFaces, highFaces, axisCollection, vertexCollection, null);
+                    var control = AnalysisMeshMatchControl.Create(destinationFace.GetParent<IPart>(), new List<INominalFace> { destinationFace }, highFaces, axisCollection, vertexCollection, null);
                     control.RotationAngle = sourceFaceControl.RotationAngle;
                     control.Transformation = sourceFaceControl.Transformation;
                     control.DefaultTolerance = sourceFaceControl.DefaultTolerance;
@@ -456,7 +456,7 @@ namespace OblaLio.LorlaLin
         private static IAnalysisMeshMatchControl FindMatchControlOnFace(INominalFace sourceFace, ICollection<INominalFace> destinationFaces)
         {
             var faceControl = sourceFace.IsDeleted ? null : AnalysisMeshMatchControl.GetControl(sourceFace);
-            if (faceControl == null)
+            if (faceControl == null && destinationFaces.Any())
             {
                 var parBody = AnsysMeshSettingsTransferHelper.FindValidParentBodyFromEvals(destinationFaces.OfType<IEvaluation>().ToList());
                 faceControl = Occurrence.GetMaster(parBody)
@@ -480,7 +480,7 @@ namespace OblaLio.LorlaLin
         private static IAnalysisMeshBoundaryLayersControl FindBoundaryLayersControlOnFace(INominalFace sourceFace, ICollection<INominalFace> destinationFaces)
         {
             var faceControl = sourceFace.IsDeleted ? null : AnalysisMeshBoundaryLayersControl.GetControl(sourceFace);
-            if (faceControl == null)
+            if (faceControl == null && destinationFaces.Any())
             {
                 var parBody = AnsysMeshSettingsTransferHelper.FindValidParentBodyFromEvals(destinationFaces.OfType<IEvaluation>().ToList());
                 faceControl = Occurrence.GetMaster(parBody)
@@ -502,7 +502,7 @@ namespace OblaLio.LorlaLin
         private static IAnalysisMeshBoundaryLayersControl FindBoundaryLayersControlOnEdge(INominalEdge sourceEdge, ICollection<INominalEdge> destinationEdges)
         {
             var edgeControl = sourceEdge.IsDeleted ? null : AnalysisMeshBoundaryLayersControl.GetControl(sourceEdge);
-            if (edgeControl == null)
+            if (edgeControl == null && destinationEdges.Any())
             {
                 var parBody = AnsysMeshSettingsTransferHelper.FindValidParentBodyFromEvals(destinationEdges.OfType<IEvaluation>().ToList());
                 edgeControl = Occurrence.GetMaster(parBody)
@@ -533,7 +533,7 @@ namespace OblaLio.LorlaLin
             {
                 var control = controlToFaceOrEdgeInEachBody.Key;
                 var facesOrEdgesInEachBody = controlToFaceOrEdgeInEachBody.Value;
-                var parentBodyToDestFacesOrEdges = new Dictionary<INominalBody,
+                var parentBodyToDestFacesOrEdges = new Dictionary<Tuple<INominalBody, bool>,
                                                                   KeyValuePair<ICollection<IEvaluation>,
                                                                                IDictionary<IEvaluation, IEvaluation>>>();
 
@@ -558,15 +558,16 @@ namespace OblaLio.LorlaLin
                     {
                         // entire BL was attached to face or edge and creates all controls
                         // OR sheet body controls.
-                        if (!parentBodyToDestFacesOrEdges.ContainsKey(parentBody))
+                        var parentBodyAndKind = Tuple.Create(parentBody, destinationFaceOrEdge is INominalFace);
+                        if (!parentBodyToDestFacesOrEdges.ContainsKey(parentBodyAndKind))
                         {
-                            parentBodyToDestFacesOrEdges[parentBody] = destinationFaceOrEdge is INominalFace ?
+                            parentBodyToDestFacesOrEdges[parentBodyAndKind] = destinationFaceOrEdge is INominalFace ?
                                 new KeyValuePair<ICollection<IEvaluation>, IDictionary<IEvaluation, IEvaluation>>(
                                 new List<IEvaluation>(), null) :
                                 new KeyValuePair<ICollection<IEvaluation>, IDictionary<IEvaluation, IEvaluation>>(
                                 new List<IEvaluation>(), new Dictionary<IEvaluation, IEvaluation>());
                         }
-                        parentBodyToDestFacesOrEdges[parentBody].Key.Add(destinationFaceOrEdge);
+                        parentBodyToDestFacesOrEdges[parentBodyAndKind].Key.Add(destinationFaceOrEdge);
                     }
                 }
                 foreach (var parentBodyToFaceOrEdge in parentBodyToDestFacesOrEdges)
@@ -585,7 +586,7 @@ namespace OblaLio.LorlaLin
                         }
                         else
                         {
-                            AnalysisMeshBoundaryLayersControl.Create(parentBodyToFaceOrEdge.Key.GetParent<IPart>(),
+                            AnalysisMeshBoundaryLayersControl.Create(parentBodyToFaceOrEdge.Key.Item1.GetParent<IPart>(),
                                 parentBodyToFaceOrEdge.Value.Key.Cast<INominalFace>().ToList(),
                                 control,
                                 new Dictionary<IEvaluation, HashSet<IEvaluation>>()); 
@@ -599,12 +600,12 @@ namespace OblaLio.LorlaLin
                             foreach (var target in control.Definition.DirectionTargets)
                             {
                                 var faceTarget = faceToSurvivorFaces.Keys.FirstOrDefault(t => t.Moniker.ToString().Equals(target.ToString()));
-                                if (faceTarget != null && faceToSurvivorFaces[faceTarget] != null)
+                                if (faceTarget != null && faceToSurvivorFaces[faceTarget] != null && faceToSurvivorFaces[faceTarget].Any(t => t.Edges.Intersect(edgeList).Any()))
                                 {
                                     parentBodyToFaceOrEdge.Value.Value[faceTarget] = faceToSurvivorFaces[faceTarget].First(t => t.Edges.Intersect(edgeList).Any());
                                 }
                             }
-                            AnalysisMeshBoundaryLayersControl.Create(parentBodyToFaceOrEdge.Key.GetParent<IPart>(),
+                            AnalysisMeshBoundaryLayersControl.Create(parentBodyToFaceOrEdge.Key.Item1.GetParent<IPart>(),
                             edgeList,
                             control,
                             parentBodyToFaceOrEdge.Value.Value);
@@ -613,7 +614,7 @@ namespace OblaLio.LorlaLin
                         {
                             foreach (var edge in parentBodyToFaceOrEdge.Value.Key.Cast<INominalEdge>())
                             {
-                                AnalysisMeshBoundaryLayersControl.Create(parentBodyToFaceOrEdge.Key.GetParent<IPart>(),
+                                AnalysisMeshBoundaryLayersControl.Create(parentBodyToFaceOrEdge.Key.Item1.GetParent<IPart>(),
                                     new List<INominalEdge> { edge },
                                     control, 
                                     control.DirectionTargets.ToDictionary(x => x, x => x));

@@ -249,7 +249,7 @@ namespace OblaLio.LorlaLin
                 uint numSourceFaces = sourceFaces.Count;
                 uint numMapFaces = mapFaces.Count;
                 if (numSourceFaces == 0 && numMapFaces == 0)
-                    return false;
+                    continue;
 
                 for (uint i = 1; i <= numBodies; ++i)
                 {

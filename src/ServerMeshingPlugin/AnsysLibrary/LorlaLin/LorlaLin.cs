@@ -270,6 +270,7 @@ namespace OblaLio.LorlaLin
             //set the message translation service
             _meshDriver.TranslationService = new MessageTranslationService();
 
+            NominalBody.NominalBodyCopied -= NominalBodyOnNominalBodyCopied;
             NominalBody.NominalBodyCopied += NominalBodyOnNominalBodyCopied;
         }
 
@@ -546,7 +547,6 @@ namespace OblaLio.LorlaLin
 
         public void DeleteMesh(ICollection<IAnsysTopologyReference> topologyReferencesToDelete)
         {
-            int count = topologyReferencesToDelete.Count;
             HashSet<DSRefData> refDataToDelete = new HashSet<DSRefData>();
             foreach (IAnsysTopologyReference topoRef in topologyReferencesToDelete)
             {
@@ -574,7 +574,7 @@ namespace OblaLio.LorlaLin
 
             if (_meshDriver != null)
             {
-                _meshDriver.DeleteMeshOnTopology((uint) count, refDataToDelete.ToArray());
+                _meshDriver.DeleteMeshOnTopology((uint) refDataToDelete.Count, refDataToDelete.ToArray());
             }
 
             UpdateUndoKey();
@@ -2175,7 +2175,7 @@ namespace OblaLio.LorlaLin
                                                               ? attrFace.MinimumSize.Value
                                                               : attrBody.MinimumSize.Value);
                         }
-                        if (!inputParam.CurvatureMinimumSize.HasValue && hasParent)
+                        if (!inputParam.CurvatureNormalAngle.HasValue && hasParent)
                         {
                             sizingControl.SetDataR8(12,
                                                     inputParam.CurvatureNormalAngle.HasValue
@@ -2681,12 +2681,13 @@ namespace OblaLio.LorlaLin
                 return;
             }
             _meshStateEngine.SaveToFile(Path.Combine(dirName, "MeshingStateEngine.bin"));
-            FileStream file = File.Open(Path.Combine(dirName, "MeshingContext.bin"), FileMode.OpenOrCreate);
-            BinaryWriter writer = new BinaryWriter(file);
+            using (FileStream file = File.Open(Path.Combine(dirName, "MeshingContext.bin"), FileMode.OpenOrCreate))
+            {
+                BinaryWriter writer = new BinaryWriter(file);
 
-            writer.Write(_meshDriver.MeshingContext._ConfigId);
-            writer.Write(_meshDriver.MeshingContext._MeshId);
-            file.Close();
+                writer.Write(_meshDriver.MeshingContext._ConfigId);
+                writer.Write(_meshDriver.MeshingContext._MeshId);
+            }
 
             _meshDriver.WriteDriverInputFiles(dirName, true);
         }
@@ -2700,12 +2701,15 @@ namespace OblaLio.LorlaLin
 
             _meshRepairMessages = _meshRepairMessages ?? new DynamicMeshRepairMessages(_modelManager);
             _meshStateEngine.LoadFromFile(Path.Combine(dirName, "MeshingStateEngine.bin"), null, _modelManager.PartManager);
-            FileStream file = File.OpenRead(Path.Combine(dirName, "MeshingContext.bin"));
-            BinaryReader breader = new BinaryReader(file);
+            uint configId;
+            uint meshId;
+            using (FileStream file = File.OpenRead(Path.Combine(dirName, "MeshingContext.bin")))
+            {
+                BinaryReader breader = new BinaryReader(file);
 
-            uint configId = breader.ReadUInt32();
-            uint meshId = breader.ReadUInt32();
-            file.Close();
+                configId = breader.ReadUInt32();
+                meshId = breader.ReadUInt32();
+            }
 
             _MeshingContext context = new _MeshingContext {_ConfigId = configId, _MeshId = meshId};
 
@@ -2727,6 +2731,7 @@ namespace OblaLio.LorlaLin
             _meshDriver.UndoKey = 1;
             _meshDriver.TranslationService = new MessageTranslationService();
 
+            NominalBody.NominalBodyCopied -= NominalBodyOnNominalBodyCopied;
             NominalBody.NominalBodyCopied += NominalBodyOnNominalBodyCopied;
         }
 
@@ -2926,6 +2931,11 @@ namespace OblaLio.LorlaLin
                             return;
                     }
                 }
+            }
+
+            if (string.IsNullOrEmpty(ANSYSInstallDir))
+            {
+                return;
             }
 
             string intelMklPath = Path.Combine(ANSYSInstallDir, "tp\\IntelMKL\\2020.0.166\\winx64");
