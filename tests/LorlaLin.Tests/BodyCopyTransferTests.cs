@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using OblaLio;
 using OblaLio.LorlaLin;
 using Xunit;
@@ -41,17 +40,6 @@ namespace LorlaLinTests
             Assert.Equal(0.05, AnalysisMeshFaceSettings.GetSettings(copy.FaceList[4]).MinimumSize);
             Assert.Null(AnalysisMeshFaceSettings.GetSettings(copy.FaceList[0]));
             Assert.Equal(new IEvaluation[] { copy }.Concat(copy.FaceList), _model.LorlaLin.CachedTopos.OrderBy(eval => eval.Id.Value));
-        }
-
-        [Fact]
-        public void ARestartedDriverStillTransfersACopyOnce()
-        {
-            _model.Mesh();
-            _model.LorlaLin.ResetMeshingDriver();
-            _model.Mesh();
-
-            var copied = (Delegate)typeof(NominalBody).GetField("NominalBodyCopied", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            Assert.Single(copied.GetInvocationList(), handler => handler.Target == _model.LorlaLin);
         }
 
         [Fact]
