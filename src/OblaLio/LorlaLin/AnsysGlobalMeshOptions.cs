@@ -158,29 +158,29 @@ namespace OblaLio.LorlaLin
         private uint GetRelevanceCenterForPhysicsType(PhysicsType physics)
         {
             if (physics == PhysicsType.Electromagnetic)
-                return (uint)1;
-            return (uint)0;
+                return 1;
+            return 0;
         }
 
         private uint GetSpanAngleCenterForPhysicsType(PhysicsType physics)
         {
             if (physics == PhysicsType.CFD)
-                return (uint)2;
-            return (uint)0;
+                return 2;
+            return 0;
         }
 
         private uint GetTransitionOptionForPhysicsType(PhysicsType physics)
         {
             if (physics == PhysicsType.CFD || physics == PhysicsType.Electromagnetic)
-                return (uint)1;
-            return (uint)0;
+                return 1;
+            return 0;
         }
 
         private uint GetProximityDirectionForPhysicsType(PhysicsType physics)
         {
             if (physics == PhysicsType.CFD)
-                return (uint)2;
-            return (uint)3; // outer then inner
+                return 2;
+            return 3; // outer then inner
         }
 
         public static double GetDefeatureSizeBasedOnSizeFunction(SizeFunctionType sizeFunction, double elementSize, double curvatureMinSize, double proximityMinSize)

@@ -177,7 +177,7 @@ namespace OblaLio.LorlaLin
                 if (originalEdges.Any())
                 {
                     AnalysisMeshEdgeControl.Create(destinationEdges.First().GetParent<IPart>(),
-                        sourceEdgeControl.Edges.Where(face => originalEdges.Contains(face.Moniker)).ToList(),
+                        sourceEdgeControl.Edges.Where(edge => originalEdges.Contains(edge.Moniker)).ToList(),
                         sourceEdgeControl,
                         null);
                 }

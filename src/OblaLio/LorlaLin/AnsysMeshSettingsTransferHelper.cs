@@ -23,7 +23,7 @@ namespace OblaLio.LorlaLin
         {
             if (sourceBody == null || destinationBodies == null) return;
 
-            IAnalysisMeshBodySettings sourceBodySettings = sourceBody.IsDeleted ? default(IAnalysisMeshBodySettings) : AnalysisMeshBodySettings.GetSettings(sourceBody);
+            IAnalysisMeshBodySettings sourceBodySettings = sourceBody.IsDeleted ? null : AnalysisMeshBodySettings.GetSettings(sourceBody);
 
             // If no Mesh Settings were set on the specific body, check if the design component level Mesh Settings have any more updated values.
             if (sourceBodySettings == null && destinationBodies.Any())
@@ -142,7 +142,7 @@ namespace OblaLio.LorlaLin
         /// <param name="destinationFaces">The destination faces.</param>
         public static void TransferMeshFaceSettings(INominalFace sourceFace, ICollection<INominalFace> destinationFaces)
         {
-            IAnalysisMeshFaceSettings sourceFaceSettings = sourceFace.IsDeleted ? default(IAnalysisMeshFaceSettings) : AnalysisMeshFaceSettings.GetSettings(sourceFace);
+            IAnalysisMeshFaceSettings sourceFaceSettings = sourceFace.IsDeleted ? null : AnalysisMeshFaceSettings.GetSettings(sourceFace);
 
             // If no Mesh Settings were set on the specific face, check if the design component level Mesh Settings have any more updated values.
             if (sourceFaceSettings == null && destinationFaces.Any())

@@ -43,7 +43,7 @@ namespace OblaLio.LorlaLin
                         continue;
 
                     // Collect the beams
-                    toplogyCollection.Beams.AddUnique(GetBeamReferencesForEdgeControl(control));
+                    toplogyCollection.Beams.AddUnique(GetBeamReferencesForBeamSizeControl(control));
 
                     // Collect the bounding body
                     bodies.AddUnique(control.Beams.Cast<IEvaluation>().ToList());
@@ -71,8 +71,8 @@ namespace OblaLio.LorlaLin
                 // Therefore, no clear rebuilds will ever occur.
                 foreach (IAnsysTopologyReference reference in CheckForSharedTopologyBodies(bodies)) // Edge sizing (on edges of connecting surface interface
                 {
-                    if (IsTopologyMeshed(GetEvaluationsFromTopologyReferences(reference)) ||
-                            IsTopologyMeshedWithBlocking(GetEvaluationsFromTopologyReferences(reference)))
+                    if (IsTopologyMeshed(GetEvaluationFromTopologyReference(reference)) ||
+                            IsTopologyMeshedWithBlocking(GetEvaluationFromTopologyReference(reference)))
                         toplogyCollection.Bodies.AddUnique(reference);
                 }
             }
@@ -88,7 +88,7 @@ namespace OblaLio.LorlaLin
             return ConvertEvaluationsToTopologyReferences(meshControl.Edges.Cast<IEvaluation>().ToList());
         }
 
-        private IEnumerable<IAnsysTopologyReference> GetBeamReferencesForEdgeControl(IAnalysisMeshBeamSizeControl meshControl)
+        private IEnumerable<IAnsysTopologyReference> GetBeamReferencesForBeamSizeControl(IAnalysisMeshBeamSizeControl meshControl)
         {
             return ConvertEvaluationsToTopologyReferences(meshControl.Beams.Cast<IEvaluation>().ToList());
         }

@@ -78,22 +78,22 @@ namespace OblaLio.LorlaLin
                 // Therefore, no clear rebuilds will ever occur.
                 foreach (IAnsysTopologyReference reference in CheckForInflationBody(bodies)) // Inflation mesh
                 {
-                    if (IsTopologyMeshed(GetEvaluationsFromTopologyReferences(reference)) ||
-                            IsTopologyMeshedWithBlocking(GetEvaluationsFromTopologyReferences(reference)))
+                    if (IsTopologyMeshed(GetEvaluationFromTopologyReference(reference)) ||
+                            IsTopologyMeshedWithBlocking(GetEvaluationFromTopologyReference(reference)))
                         toplogyCollection.Bodies.AddUnique(reference);
                 }
 
                 foreach (IAnsysTopologyReference reference in CheckForMatchControlBody(bodies)) // Match control
                 {
-                    if (IsTopologyMeshed(GetEvaluationsFromTopologyReferences(reference)) ||
-                        IsTopologyMeshedWithBlocking(GetEvaluationsFromTopologyReferences(reference)))
+                    if (IsTopologyMeshed(GetEvaluationFromTopologyReference(reference)) ||
+                        IsTopologyMeshedWithBlocking(GetEvaluationFromTopologyReference(reference)))
                         toplogyCollection.Bodies.AddUnique(reference);
                 }
 
                 foreach (IAnsysTopologyReference reference in CheckForSharedTopologyBodies(bodies)) // Edge sizing (on edges of connecting surface interface
                 {
-                    if (IsTopologyMeshed(GetEvaluationsFromTopologyReferences(reference)) ||
-                            IsTopologyMeshedWithBlocking(GetEvaluationsFromTopologyReferences(reference)))
+                    if (IsTopologyMeshed(GetEvaluationFromTopologyReference(reference)) ||
+                            IsTopologyMeshedWithBlocking(GetEvaluationFromTopologyReference(reference)))
                         toplogyCollection.Bodies.AddUnique(reference);
                 }
             }

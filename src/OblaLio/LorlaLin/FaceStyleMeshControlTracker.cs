@@ -57,29 +57,29 @@ namespace OblaLio.LorlaLin
             }
 
             // Update inflation control body due to at least one deleted attachment.
-            foreach (var meshControl in CheckForInflationBody(meshControlEvaluations))
+            foreach (var reference in CheckForInflationBody(meshControlEvaluations))
             {
-               if (this.IsTopologyMeshed(GetEvaluationsFromTopologyReferences(meshControl)) || this.IsTopologyMeshedWithBlocking(GetEvaluationsFromTopologyReferences(meshControl)))
+               if (this.IsTopologyMeshed(GetEvaluationFromTopologyReference(reference)) || this.IsTopologyMeshedWithBlocking(GetEvaluationFromTopologyReference(reference)))
                {
-                  updatedTopologyCollection.Bodies.AddUnique(meshControl);
+                  updatedTopologyCollection.Bodies.AddUnique(reference);
                }
             }
 
             // Update match control body due to at least one deleted or changed attachment.
-            foreach (var meshControl in CheckForMatchControlBody(meshControlEvaluations))
+            foreach (var reference in CheckForMatchControlBody(meshControlEvaluations))
             {
-               if (this.IsTopologyMeshed(GetEvaluationsFromTopologyReferences(meshControl)) || this.IsTopologyMeshedWithBlocking(GetEvaluationsFromTopologyReferences(meshControl)))
+               if (this.IsTopologyMeshed(GetEvaluationFromTopologyReference(reference)) || this.IsTopologyMeshedWithBlocking(GetEvaluationFromTopologyReference(reference)))
                {
-                  updatedTopologyCollection.Bodies.AddUnique(meshControl);
+                  updatedTopologyCollection.Bodies.AddUnique(reference);
                }
             }
 
             // Update body due to at least one deleted or changed attachment that is on a shared topology.
-            foreach (var meshControl in CheckForSharedTopologyBodies(meshControlEvaluations))
+            foreach (var reference in CheckForSharedTopologyBodies(meshControlEvaluations))
             {
-               if (this.IsTopologyMeshed(GetEvaluationsFromTopologyReferences(meshControl)) || this.IsTopologyMeshedWithBlocking(GetEvaluationsFromTopologyReferences(meshControl)))
+               if (this.IsTopologyMeshed(GetEvaluationFromTopologyReference(reference)) || this.IsTopologyMeshedWithBlocking(GetEvaluationFromTopologyReference(reference)))
                {
-                  updatedTopologyCollection.Bodies.AddUnique(meshControl);
+                  updatedTopologyCollection.Bodies.AddUnique(reference);
                }
             }
 

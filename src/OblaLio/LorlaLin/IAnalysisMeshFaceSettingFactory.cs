@@ -5,7 +5,7 @@ namespace OblaLio.LorlaLin
 
     public interface IAnalysisMeshFaceSettingFactory
     {
-        IAnalysisMeshFaceSettings GetSettings(INominalFace faces);
+        IAnalysisMeshFaceSettings GetSettings(INominalFace face);
         IAnalysisMeshFaceSettings GetSettings(ICollection<INominalFace> faces);
         IAnalysisMeshFaceSettings Create(IPart parent, ICollection<INominalFace> nomFaces);
     }

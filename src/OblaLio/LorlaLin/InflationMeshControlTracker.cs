@@ -63,11 +63,11 @@ namespace OblaLio.LorlaLin
             }
 
             // Update body due to at least one deleted or changed attachment that is on a shared topology.
-            foreach (var meshControl in CheckForSharedTopologyBodies(meshControlEvaluations))
+            foreach (var reference in CheckForSharedTopologyBodies(meshControlEvaluations))
             {
-               if (this.IsTopologyMeshed(GetEvaluationsFromTopologyReferences(meshControl)) || this.IsTopologyMeshedWithBlocking(GetEvaluationsFromTopologyReferences(meshControl)))
+               if (this.IsTopologyMeshed(GetEvaluationFromTopologyReference(reference)) || this.IsTopologyMeshedWithBlocking(GetEvaluationFromTopologyReference(reference)))
                {
-                  updatedTopologyCollection.Bodies.AddUnique(meshControl);
+                  updatedTopologyCollection.Bodies.AddUnique(reference);
                }
             }
          }

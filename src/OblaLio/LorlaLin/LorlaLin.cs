@@ -259,7 +259,7 @@ namespace OblaLio.LorlaLin
             _meshDisplayData = new AssemblyMeshDisplayData(_modelManager, this, _regionMeshConfig, _meshState);
             _regionMeshConfig.DisplayMeshProvider = _meshDisplayData;
             MeshStatistics = new MeshStatistics(_regionMeshConfig, _modelManager);
-            MeshMetrics = new MeshMetrics(_regionMeshConfig, _modelManager, this as ILorlaLin);
+            MeshMetrics = new MeshMetrics(_regionMeshConfig, _modelManager, this);
             _meshDriver.DisplayMeshModProvider = _meshDisplayData;
 
             _meshDriver.MeshingControls = new AnsMeshControlColl();
@@ -474,8 +474,8 @@ namespace OblaLio.LorlaLin
                         partsToMesh.AddUnique(part.Id);
                     }
 
-                    var solidSheet = bodies[j].Type == eABrTopoType.eABrSolidBody;
-                    isSolidBodyTypeMap.Add(_modelManager.QueryHelper.GetTopologyReferenceById(bodyId), solidSheet);
+                    var isSolidBody = bodies[j].Type == eABrTopoType.eABrSolidBody;
+                    isSolidBodyTypeMap.Add(_modelManager.QueryHelper.GetTopologyReferenceById(bodyId), isSolidBody);
 
                     IAnsysMeshSettingsParameters sizeParams;
                     bodiesToSettings.TryGetValue(_modelManager.QueryHelper.GetTopologyReferenceById(bodyId), out sizeParams);
@@ -2768,7 +2768,7 @@ namespace OblaLio.LorlaLin
                                 if (nomBody != null)
                                 {
                                     IPart realPart = nomBody.Parent;
-                                    _meshControlTrackerManager.Track(realPart, this as ILorlaLin);
+                                    _meshControlTrackerManager.Track(realPart, this);
                                 }
                             }
                         }

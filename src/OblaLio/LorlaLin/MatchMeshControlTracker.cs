@@ -37,7 +37,7 @@ namespace OblaLio.LorlaLin
                     if (DeletedReferencesToControls.TryGetValues(meshControl, out var deletedRefs) && deletedRefs.Any())
                     {
                         // Don't care about deleted references - they are no longer valid to highlight.
-                        var nonDeletedRefs = deletedRefs.Where((eval) => !((IDeleteStateProvider)eval).IsDeleted).ToList();
+                        var nonDeletedRefs = deletedRefs.Where((eval) => !eval.IsDeleted).ToList();
 
                         dirtyEvalRefs.AddUnique(nonDeletedRefs);
 
@@ -53,10 +53,9 @@ namespace OblaLio.LorlaLin
                 }
 
                 // need to check flooding here for the added faces
-                var dirtyBodies1 = CheckForSharedTopologyBodies(dirtyEvalRefs);
-                foreach (var reference in dirtyBodies1)
+                foreach (var reference in CheckForSharedTopologyBodies(dirtyEvalRefs))
                 {
-                    if (IsTopologyMeshed(GetEvaluationsFromTopologyReferences(reference)) || IsTopologyMeshedWithBlocking(GetEvaluationsFromTopologyReferences(reference)))
+                    if (IsTopologyMeshed(GetEvaluationFromTopologyReference(reference)) || IsTopologyMeshedWithBlocking(GetEvaluationFromTopologyReference(reference)))
                     {
                         updates.Bodies.AddUnique(reference);
                     }
@@ -75,16 +74,16 @@ namespace OblaLio.LorlaLin
                 bodies.AddUnique(face.GetParent<INominalBody>());
             }
 
-            var evalFaces = new Collection<INominalBody>();
+            var meshedBodies = new Collection<INominalBody>();
             foreach (var body in bodies)
             {
                 if (IsTopologyMeshed(body) || IsTopologyMeshedWithBlocking(body))
                 {
-                    evalFaces.AddUnique(body);
+                    meshedBodies.AddUnique(body);
                 }
             }
 
-            return ConvertDirtyBodyEvaluationsToTopologyReferences(evalFaces.Cast<IEvaluation>().ToList());
+            return ConvertDirtyBodyEvaluationsToTopologyReferences(meshedBodies.Cast<IEvaluation>().ToList());
         }
 
         private IEnumerable<IAnsysTopologyReference> GetAdjacentFaceReferencesForMatchControl(IAnalysisMeshMatchControl meshControl, ICollection<IAnalysisMeshMatchControl> controlsToSkip)

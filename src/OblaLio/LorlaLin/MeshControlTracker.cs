@@ -13,7 +13,7 @@ namespace OblaLio.LorlaLin
     /// <summary>
     /// Compares objects, using their Id as the comparison property.
     /// </summary>
-    public class EvaluationComparer : System.Collections.Generic.IEqualityComparer<IEvaluation>
+    public class EvaluationComparer : IEqualityComparer<IEvaluation>
     {
         public bool Equals(IEvaluation x, IEvaluation y)
         {
@@ -127,10 +127,10 @@ namespace OblaLio.LorlaLin
             _updateStates.Clear();
             _meshControlsToObjects.Clear();
 
-            var master = Occurrence.GetMaster<IPart>(_part);
-            foreach (var meshControl in ((IEvaluation)master).GetChildren<TMeshControl>())
+            var master = Occurrence.GetMaster(_part);
+            foreach (var meshControl in master.GetChildren<TMeshControl>())
             {
-                _updateStates.Add(meshControl, ((IEvaluation)meshControl).Definition.UpdateState);
+                _updateStates.Add(meshControl, meshControl.Definition.UpdateState);
                 if (meshControl is IAnalysisMeshBeamSizeControl)
                 {
                     _meshControlsToObjects.AddRange(meshControl, AnalysisMeshControlBeamExtensionMethods.GetReferences(meshControl));
@@ -148,11 +148,11 @@ namespace OblaLio.LorlaLin
         protected void CheckForUpdates()
         {
             // sanity checks, if the part is already deleted
-            var master = Occurrence.GetMaster<IPart>(_part);
-            if (((IDeleteStateProvider)master).IsDeleted)
+            var master = Occurrence.GetMaster(_part);
+            if (master.IsDeleted)
                 return;
 
-            var updateState = ((IEvaluation)master).GetChildren<TMeshControl>();
+            var currentMeshControls = master.GetChildren<TMeshControl>();
 
             Created.Clear();
             Modified.Clear();
@@ -165,12 +165,12 @@ namespace OblaLio.LorlaLin
             var oldMeshControlsToObjects = new MultiValueDictionary<TMeshControl, IEvaluation>(_meshControlsToObjects);
 
             // Detect which mesh controls are added, changed, and deleted.
-            foreach (TMeshControl meshControl in updateState)
+            foreach (TMeshControl meshControl in currentMeshControls)
             {
                 ObjectId updateId;
                 if (_updateStates.TryGetValue(meshControl, out updateId))
                 {
-                    if (((IEvaluation)meshControl).Definition.UpdateState != updateId)
+                    if (meshControl.Definition.UpdateState != updateId)
                         Modified.Add(meshControl);
                 }
                 else
@@ -181,7 +181,7 @@ namespace OblaLio.LorlaLin
 
             foreach (var kvp in _updateStates)
             {
-                if (!updateState.Contains(kvp.Key))
+                if (!currentMeshControls.Contains(kvp.Key))
                 {
                     Deleted.Add(kvp.Key);
                 }
@@ -294,7 +294,7 @@ namespace OblaLio.LorlaLin
         /// <summary>
         /// Return Evaluation from Topology Ref.
         /// </summary>
-        protected IEvaluation GetEvaluationsFromTopologyReferences(IAnsysTopologyReference topoRef)
+        protected IEvaluation GetEvaluationFromTopologyReference(IAnsysTopologyReference topoRef)
         {
             return _meshManager.ModelManager.QueryHelper.GetEvaluationFromTopologyReference(topoRef);
         }
@@ -339,7 +339,7 @@ namespace OblaLio.LorlaLin
             var body = eval as INominalBody;
             if (body != null)
             {
-                var blockingEvalObj = Blocking.GetBlocking(Occurrence.GetMaster<INominalBody>(body));
+                var blockingEvalObj = Blocking.GetBlocking(Occurrence.GetMaster(body));
                 if (blockingEvalObj != null)
                 {
                     IHexaBlocking hexaBlocking = blockingEvalObj.GetHexaBlocking();
@@ -371,20 +371,20 @@ namespace OblaLio.LorlaLin
 
         public ICollection<IAnsysTopologyReference> CheckForMatchControlBody(ICollection<IEvaluation> evals)
         {
-            var bodiesWithInflation = new Collection<IAnsysTopologyReference>();
+            var bodiesWithMatchControl = new Collection<IAnsysTopologyReference>();
             if (evals == null)
-                return bodiesWithInflation;
+                return bodiesWithMatchControl;
 
             var eqivEvals = _part.GetEquivalentOccurrences(evals);
             if (eqivEvals == null)
-                return bodiesWithInflation;
-            bodiesWithInflation.AddUnique(AnalysisMeshMatchControl.GetBodiesWithMatchControl(_meshManager.ModelManager, eqivEvals));
-            return bodiesWithInflation;
+                return bodiesWithMatchControl;
+            bodiesWithMatchControl.AddUnique(AnalysisMeshMatchControl.GetBodiesWithMatchControl(_meshManager.ModelManager, eqivEvals));
+            return bodiesWithMatchControl;
         }
 
         public ICollection<IAnsysTopologyReference> CheckForSharedTopologyBodies(ICollection<IEvaluation> evals)
         {
-            var dirtyBodies = new System.Collections.ObjectModel.Collection<IAnsysTopologyReference>();
+            var dirtyBodies = new Collection<IAnsysTopologyReference>();
             if (evals == null)
                 return dirtyBodies;
 

@@ -19,7 +19,7 @@ namespace OblaLio.LorlaLin
         private readonly IDictionary<IPart, FaceStyleMeshControlTracker>   _faceStyleMeshControlTrackers = new Dictionary<IPart, FaceStyleMeshControlTracker>();
         private readonly IDictionary<IPart, InflationMeshControlTracker>   _inflationMeshControlTrackers = new Dictionary<IPart, InflationMeshControlTracker>();
         private readonly IDictionary<IPart, BeamSizeMeshControlTracker>    _beamSizeMeshControlTrackers  = new Dictionary<IPart, BeamSizeMeshControlTracker>();
-        private readonly IDictionary<IPart, MatchMeshControlTracker>       _matchMeshControlTracker      = new Dictionary<IPart, MatchMeshControlTracker>(); 
+        private readonly IDictionary<IPart, MatchMeshControlTracker>       _matchMeshControlTrackers     = new Dictionary<IPart, MatchMeshControlTracker>(); 
 
 
 
@@ -51,9 +51,9 @@ namespace OblaLio.LorlaLin
             {
                 _beamSizeMeshControlTrackers.Add(part, new BeamSizeMeshControlTracker(part, meshModeler));
             }
-            if (!_matchMeshControlTracker.ContainsKey(part))
+            if (!_matchMeshControlTrackers.ContainsKey(part))
             {
-                _matchMeshControlTracker.Add(part, new MatchMeshControlTracker(part, meshModeler));
+                _matchMeshControlTrackers.Add(part, new MatchMeshControlTracker(part, meshModeler));
             }
         }
 
@@ -93,7 +93,7 @@ namespace OblaLio.LorlaLin
             StoreUpdates(_faceStyleMeshControlTrackers.Values);
             StoreUpdates(_inflationMeshControlTrackers.Values);
             StoreUpdates(_beamSizeMeshControlTrackers.Values);
-            StoreUpdates(_matchMeshControlTracker.Values);
+            StoreUpdates(_matchMeshControlTrackers.Values);
 
             return _updatedTopology.IsValid;
         }
