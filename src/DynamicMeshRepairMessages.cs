@@ -75,71 +75,71 @@ namespace LorlaLin
 
 		public void RepairedTopolgy(ICollection<IAnsysTopologyReference> repairedTopos, IMeshingState meshState)
 		{
-			if (!_topoMapToMessages.Any<KeyValuePair<IAnsysTopologyReference, ICollection<IDynamicMeshMessage>>>())
+			if (!_topoMapToMessages.Any())
 			{
 				return;
 			}
-			HashSet<IAnsysTopologyReference> hashSet = new HashSet<IAnsysTopologyReference>();
+			HashSet<IAnsysTopologyReference> toposToCheck = new HashSet<IAnsysTopologyReference>();
 			foreach (IAnsysTopologyReference ansysTopologyReference in repairedTopos)
 			{
-				hashSet.Add(ansysTopologyReference);
+				toposToCheck.Add(ansysTopologyReference);
 				uint referenceId = ansysTopologyReference.ReferenceId;
 				if (ansysTopologyReference.TopologyType == eTopologyType.ModelerBody && meshState.isFailed(referenceId))
 				{
-					IAnsysTopologyReference topologyReferenceById = _modelManager.QueryHelper.GetTopologyReferenceById(referenceId);
-					INominalBody nominalBody = _modelManager.QueryHelper.GetEvaluationFromTopologyReference(topologyReferenceById) as INominalBody;
+					IAnsysTopologyReference bodyReference = _modelManager.QueryHelper.GetTopologyReferenceById(referenceId);
+					INominalBody nominalBody = _modelManager.QueryHelper.GetEvaluationFromTopologyReference(bodyReference) as INominalBody;
 					if (nominalBody != null)
 					{
 						foreach (INominalFace nominalFace in nominalBody.Faces)
 						{
-							IAnsysTopologyReference ansysTopologyReference2 = _modelManager.QueryHelper.GetTopologyReferenceFromEvaluation(nominalFace);
-							if (ansysTopologyReference2 != null && meshState.isFailed(ansysTopologyReference2.ReferenceId))
+							IAnsysTopologyReference faceReference = _modelManager.QueryHelper.GetTopologyReferenceFromEvaluation(nominalFace);
+							if (faceReference != null && meshState.isFailed(faceReference.ReferenceId))
 							{
-								hashSet.Add(ansysTopologyReference2);
+								toposToCheck.Add(faceReference);
 							}
 						}
 					}
 				}
 			}
-			IDictionary<IAnsysTopologyReference, ICollection<IDynamicMeshMessage>> dictionary = new Dictionary<IAnsysTopologyReference, ICollection<IDynamicMeshMessage>>();
-			IDictionary<IDynamicMeshMessage, bool> dictionary2 = new Dictionary<IDynamicMeshMessage, bool>();
-			foreach (IAnsysTopologyReference key in hashSet)
+			IDictionary<IAnsysTopologyReference, ICollection<IDynamicMeshMessage>> messagesToRemove = new Dictionary<IAnsysTopologyReference, ICollection<IDynamicMeshMessage>>();
+			IDictionary<IDynamicMeshMessage, bool> messageUpdates = new Dictionary<IDynamicMeshMessage, bool>();
+			foreach (IAnsysTopologyReference key in toposToCheck)
 			{
-				ICollection<IDynamicMeshMessage> collection;
-				if (_topoMapToMessages.TryGetValue(key, out collection))
+				ICollection<IDynamicMeshMessage> topoMessages;
+				if (_topoMapToMessages.TryGetValue(key, out topoMessages))
 				{
-					foreach (IDynamicMeshMessage message in collection)
+					foreach (IDynamicMeshMessage message in topoMessages)
 					{
-						bool flag = message.Objects.Any<IAnsysTopologyReference>() && message.MessageType != MeshMessageType.Info && message.MessageType != MeshMessageType.Busy;
-						bool flag2 = false;
-						if (flag && message.Objects.Remove(key))
+						bool isRepairable = message.Objects.Any() && message.MessageType != MeshMessageType.Info && message.MessageType != MeshMessageType.Busy;
+						bool removeMessage = false;
+						if (isRepairable && message.Objects.Remove(key))
 						{
-							flag2 = (!message.Objects.Any<IAnsysTopologyReference>());
+							removeMessage = (!message.Objects.Any());
 						}
-						if (!dictionary2.ContainsKey(message) | flag2)
+						if (!messageUpdates.ContainsKey(message) || removeMessage)
 						{
-							dictionary2[message] = flag2;
+							messageUpdates[message] = removeMessage;
 						}
-						if (flag2)
+						if (removeMessage)
 						{
-							if (!dictionary.ContainsKey(key))
+							if (!messagesToRemove.ContainsKey(key))
 							{
-								dictionary.Add(key, new HashSet<IDynamicMeshMessage>());
+								messagesToRemove.Add(key, new HashSet<IDynamicMeshMessage>());
 							}
-							dictionary[key].Add(message);
+							messagesToRemove[key].Add(message);
 						}
 					}
 				}
 			}
-			foreach (KeyValuePair<IDynamicMeshMessage, bool> keyValuePair in dictionary2)
+			foreach (KeyValuePair<IDynamicMeshMessage, bool> update in messageUpdates)
 			{
-				keyValuePair.Key.Update(keyValuePair.Value);
+				update.Key.Update(update.Value);
 			}
-			foreach (KeyValuePair<IAnsysTopologyReference, ICollection<IDynamicMeshMessage>> keyValuePair2 in dictionary)
+			foreach (KeyValuePair<IAnsysTopologyReference, ICollection<IDynamicMeshMessage>> removal in messagesToRemove)
 			{
-				foreach (IDynamicMeshMessage item in keyValuePair2.Value)
+				foreach (IDynamicMeshMessage item in removal.Value)
 				{
-					_topoMapToMessages[keyValuePair2.Key].Remove(item);
+					_topoMapToMessages[removal.Key].Remove(item);
 					_messages.Remove(item);
 				}
 			}
@@ -147,19 +147,18 @@ namespace LorlaLin
 
 		public void UpdateMessages(IMeshingState meshState)
 		{
-			uint numberofMessageInfo = meshState.GetNumberofMessageInfo();
-			if (numberofMessageInfo <= 0U)
+			uint numberOfMessages = meshState.GetNumberofMessageInfo();
+			if (numberOfMessages == 0)
 			{
 				return;
 			}
-			HashSet<IDynamicMeshMessage> hashSet = new HashSet<IDynamicMeshMessage>();
-			IDictionary<uint, IDynamicMeshMessage> dictionary = new Dictionary<uint, IDynamicMeshMessage>();
+			HashSet<IDynamicMeshMessage> newMessages = new HashSet<IDynamicMeshMessage>();
+			IDictionary<uint, IDynamicMeshMessage> groupedMessages = new Dictionary<uint, IDynamicMeshMessage>();
 			MeshMessageType type = MeshMessageType.Info;
-			for (uint num = 1U; num <= numberofMessageInfo; num += 1U)
+			for (uint i = 1; i <= numberOfMessages; i++)
 			{
-				MeshingMessageInfo messageInfoByIndex = meshState.GetMessageInfoByIndex(num);
-				MessageSeverity messageSeverity = messageInfoByIndex._MessageSeverity;
-				switch (messageSeverity)
+				MeshingMessageInfo messageInfo = meshState.GetMessageInfoByIndex(i);
+				switch (messageInfo._MessageSeverity)
 				{
 				case MessageSeverity.Info:
 				case MessageSeverity.Debug:
@@ -176,19 +175,19 @@ namespace LorlaLin
 					_hasErrors = true;
 					break;
 				}
-				ICollection<IAnsysTopologyReference> geometryReferencesFromMessage = GetGeometryReferencesFromMessage(messageInfoByIndex, _modelManager);
+				ICollection<IAnsysTopologyReference> geometryReferencesFromMessage = GetGeometryReferencesFromMessage(messageInfo, _modelManager);
 				IDynamicMeshMessage repairMessage;
-				if (messageInfoByIndex._ObjRefId != 0U && dictionary.TryGetValue(messageInfoByIndex._ObjRefId, out repairMessage))
+				if (messageInfo._ObjRefId != 0 && groupedMessages.TryGetValue(messageInfo._ObjRefId, out repairMessage))
 				{
 					repairMessage.Objects.AddUnique(geometryReferencesFromMessage);
 				}
 				else
 				{
-					DynamicMeshMessageItem dynamicMeshMessageItem = new DynamicMeshMessageItem(this, messageInfoByIndex._MessageId, type, geometryReferencesFromMessage);
-					hashSet.Add(dynamicMeshMessageItem);
-					if (messageInfoByIndex._ObjRefId != 0U)
+					DynamicMeshMessageItem dynamicMeshMessageItem = new DynamicMeshMessageItem(this, messageInfo._MessageId, type, geometryReferencesFromMessage);
+					newMessages.Add(dynamicMeshMessageItem);
+					if (messageInfo._ObjRefId != 0)
 					{
-						dictionary.Add(messageInfoByIndex._ObjRefId, dynamicMeshMessageItem);
+						groupedMessages.Add(messageInfo._ObjRefId, dynamicMeshMessageItem);
 					}
 					repairMessage = dynamicMeshMessageItem;
 				}
@@ -208,13 +207,13 @@ namespace LorlaLin
 					}
 				}
 			}
-			if (dictionary.Any<KeyValuePair<uint, IDynamicMeshMessage>>())
+			if (groupedMessages.Any())
 			{
-				hashSet.AddRange(dictionary.Values);
+				newMessages.AddRange(groupedMessages.Values);
 			}
-			if (hashSet.Any<IDynamicMeshMessage>())
+			if (newMessages.Any())
 			{
-				SetMessages(hashSet);
+				SetMessages(newMessages);
 			}
 			meshState.ClearMessageInfo();
 		}
@@ -229,7 +228,7 @@ namespace LorlaLin
 			_messages.AddUnique(newMessages);
 			if (MessageAdded != null)
 			{
-				DynamicMessageEventArgs e = new DynamicMessageEventArgs(newMessages.ToList<IDynamicMeshMessage>());
+				DynamicMessageEventArgs e = new DynamicMessageEventArgs(newMessages.ToList());
 				this.MessageAdded(this, e);
 			}
 			_messages.CollectionChanged += MessagesOnCollectionChanged;
@@ -237,26 +236,26 @@ namespace LorlaLin
 
 		private ICollection<IAnsysTopologyReference> GetGeometryReferencesFromMessage(MeshingMessageInfo message, IAnsysModelManager modelManager)
 		{
-			List<ulong> list = new List<ulong>();
-			if (message._NumRefIds > 0U)
+			List<ulong> msgRefIds = new List<ulong>();
+			if (message._NumRefIds > 0)
 			{
-				int[] array = new int[message._NumRefIds];
-				Marshal.Copy(message._RefIdList, array, 0, (int)message._NumRefIds);
-				list.AddRange(array.Select((int id) => (ulong)id));
+				int[] intArray = new int[message._NumRefIds];
+				Marshal.Copy(message._RefIdList, intArray, 0, (int)message._NumRefIds);
+				msgRefIds.AddRange(intArray.Select(id => (ulong)id));
 			}
-			Collection<IAnsysTopologyReference> collection = new Collection<IAnsysTopologyReference>();
-			foreach (ulong num in list)
+			Collection<IAnsysTopologyReference> refs = new Collection<IAnsysTopologyReference>();
+			foreach (ulong id in msgRefIds)
 			{
-				if (num > 0UL)
+				if (id > 0)
 				{
-					IAnsysTopologyReference topologyReferenceById = modelManager.QueryHelper.GetTopologyReferenceById((uint)num);
-					if (topologyReferenceById != null)
+					IAnsysTopologyReference reference = modelManager.QueryHelper.GetTopologyReferenceById((uint)id);
+					if (reference != null)
 					{
-						collection.AddUnique(topologyReferenceById);
+						refs.AddUnique(reference);
 					}
 				}
 			}
-			return collection;
+			return refs;
 		}
 
 		public void HandleMessageAdded(INotifyDisposed subscriber, DynamicMessageHandler handler)
