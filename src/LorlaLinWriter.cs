@@ -164,9 +164,9 @@ namespace LorlaLin
             var fluentOpts = CreateOptions(options);
 
             IAnsysModelQueryHelper qHlpr = options.ModelManager.QueryHelper;
-            var member = qHlpr.GetAllNamedSelectionAttributes();
+            var namedSelections = qHlpr.GetAllNamedSelectionAttributes();
 
-            foreach (KeyValuePair<string, IList<IAnsysTopologyReference>> keyValuePair in member)
+            foreach (KeyValuePair<string, IList<IAnsysTopologyReference>> keyValuePair in namedSelections)
             {
                 String name = keyValuePair.Key;
                 foreach (IAnsysTopologyReference topo in keyValuePair.Value)
@@ -182,7 +182,7 @@ namespace LorlaLin
             }
 
             Acmo2FluentWriter fluentWriter = new Acmo2FluentWriter();
-            return fluentWriter.Write(path, fluentOpts, out int totalMeshNodes);
+            return fluentWriter.Write(path, fluentOpts, out int errorCode);
         }
 
         public static void WriteAssemblyMeshData(string fileName, IRegionMeshConfig regionMeshConfig)
@@ -377,9 +377,9 @@ namespace LorlaLin
 
             foreach (var pair in savedMarks)
             {
-                uint assemblyId2 = pair.Key;
+                uint markedAssemblyId = pair.Key;
                 int originalMark = pair.Value;
-                IPmComponent component = partManager.get_AssemblyById(assemblyId2) as IPmComponent;
+                IPmComponent component = partManager.get_AssemblyById(markedAssemblyId) as IPmComponent;
                 component.IsMarked = originalMark;
             }
 

@@ -72,7 +72,7 @@ namespace LorlaLin
 					ansDSRefDataColl.Add(dsrcData);
 				}
 			}
-			if (ansDSRefDataColl.Count == 0UL)
+			if (ansDSRefDataColl.Count == 0)
 			{
 				return;
 			}

@@ -66,7 +66,7 @@ namespace LorlaLin
             switch (topologyReference.TopologyType)
             {
                 case eTopologyType.eTopologyType_RegionCell:
-                        IPrincipalRegionMesh principalMesh = regionMesh.GetPrincipalRegionMesh((uint)(topologyReference.ReferenceId));
+                        IPrincipalRegionMesh principalMesh = regionMesh.GetPrincipalRegionMesh(topologyReference.ReferenceId);
                         if (principalMesh != null)
                         {
                             totalNumElements = (int)(principalMesh.NumVolElem());
@@ -80,18 +80,18 @@ namespace LorlaLin
                     break;
                 case eTopologyType.eTopologyType_Face:
                     ulong numFaceNodes;
-                    regionMesh.NumNodesByRef((uint)(topologyReference.ReferenceId), NodeTypeEnum.NodeType_Total, out numFaceNodes);
+                    regionMesh.NumNodesByRef(topologyReference.ReferenceId, NodeTypeEnum.NodeType_Total, out numFaceNodes);
                     IAnsMINTColl pFaceElemCollection;
-                    regionMesh.GetFaceElemIdListByRef((uint)(topologyReference.ReferenceId), FaceElemTypeEnum.FaceElemType_Total, out pFaceElemCollection);
+                    regionMesh.GetFaceElemIdListByRef(topologyReference.ReferenceId, FaceElemTypeEnum.FaceElemType_Total, out pFaceElemCollection);
                     totalNumNodes = (int)(numFaceNodes);
                     if (pFaceElemCollection != null)
                         totalNumElements = (int)pFaceElemCollection.Count;
                     break;
                 case eTopologyType.eTopologyType_Edge:
                     ulong numEdgeNodes;
-                    regionMesh.NumNodesByRef((uint)(topologyReference.ReferenceId), NodeTypeEnum.NodeType_Total, out numEdgeNodes);
+                    regionMesh.NumNodesByRef(topologyReference.ReferenceId, NodeTypeEnum.NodeType_Total, out numEdgeNodes);
                     ulong numCornerNodes;
-                    regionMesh.NumNodesByRef((uint)(topologyReference.ReferenceId), NodeTypeEnum.NodeType_Corner, out numCornerNodes);
+                    regionMesh.NumNodesByRef(topologyReference.ReferenceId, NodeTypeEnum.NodeType_Corner, out numCornerNodes);
                     totalNumNodes = (int)(numEdgeNodes);
                     if (numCornerNodes > 0)
                         totalNumElements = (int)(numCornerNodes - 1);
@@ -136,7 +136,7 @@ namespace LorlaLin
                 return 0;
 
             ulong numEdgeNodes = 0;
-            regionMesh.NumNodesByRef((uint)(edgeRef.ReferenceId), NodeTypeEnum.NodeType_Corner, out numEdgeNodes);
+            regionMesh.NumNodesByRef(edgeRef.ReferenceId, NodeTypeEnum.NodeType_Corner, out numEdgeNodes);
             return (int)(numEdgeNodes);
         }
 
@@ -226,7 +226,7 @@ namespace LorlaLin
             switch (topologyReference.TopologyType)
             {
                 case eTopologyType.eTopologyType_RegionCell:
-                    IPrincipalRegionMesh principalMesh = regionMesh.GetPrincipalRegionMesh((uint)(topologyReference.ReferenceId));
+                    IPrincipalRegionMesh principalMesh = regionMesh.GetPrincipalRegionMesh(topologyReference.ReferenceId);
                     if (principalMesh == null)
                         break;
                     numMidNodes = (int)principalMesh.NumNodesByType(NodeTypeEnum.NodeType_Mid);
@@ -254,30 +254,30 @@ namespace LorlaLin
                     break;
                 case eTopologyType.eTopologyType_Face:
                     ulong numFaceNodesMid, numFaceNodesCorner, numFaceNodesShared;
-                    regionMesh.NumNodesByRef((uint)(topologyReference.ReferenceId), NodeTypeEnum.NodeType_Mid, out numFaceNodesMid);
-                    regionMesh.NumNodesByRef((uint)(topologyReference.ReferenceId), NodeTypeEnum.NodeType_Corner, out numFaceNodesCorner);
-                    regionMesh.NumNodesByRef((uint)(topologyReference.ReferenceId), NodeTypeEnum.NodeType_Shared, out numFaceNodesShared);
+                    regionMesh.NumNodesByRef(topologyReference.ReferenceId, NodeTypeEnum.NodeType_Mid, out numFaceNodesMid);
+                    regionMesh.NumNodesByRef(topologyReference.ReferenceId, NodeTypeEnum.NodeType_Corner, out numFaceNodesCorner);
+                    regionMesh.NumNodesByRef(topologyReference.ReferenceId, NodeTypeEnum.NodeType_Shared, out numFaceNodesShared);
                     numMidNodes = (int)numFaceNodesMid;
                     numCornerNodes = (int)numFaceNodesCorner;
                     numSharedNodes = (int)numFaceNodesShared;
                     IAnsMINTColl pFaceElemIds;
-                    regionMesh.GetFaceElemIdListByRef((uint)(topologyReference.ReferenceId), FaceElemTypeEnum.FaceElemType_Tri, out pFaceElemIds);
+                    regionMesh.GetFaceElemIdListByRef(topologyReference.ReferenceId, FaceElemTypeEnum.FaceElemType_Tri, out pFaceElemIds);
                     if (pFaceElemIds != null)
                         numTriElems = (int)pFaceElemIds.Count;
-                    regionMesh.GetFaceElemIdListByRef((uint)(topologyReference.ReferenceId), FaceElemTypeEnum.FaceElemType_Quad, out pFaceElemIds);
+                    regionMesh.GetFaceElemIdListByRef(topologyReference.ReferenceId, FaceElemTypeEnum.FaceElemType_Quad, out pFaceElemIds);
                     if (pFaceElemIds != null)
                         numQuadElems = (int)pFaceElemIds.Count;
-                    regionMesh.GetFaceElemIdListByRef((uint)(topologyReference.ReferenceId), FaceElemTypeEnum.FaceElemType_Polygon, out pFaceElemIds);
+                    regionMesh.GetFaceElemIdListByRef(topologyReference.ReferenceId, FaceElemTypeEnum.FaceElemType_Polygon, out pFaceElemIds);
                     if (pFaceElemIds != null)
                         numPolyElems = (int)pFaceElemIds.Count;
                     break;
                 case eTopologyType.eTopologyType_Edge:
                     ulong numNodesMid;
-                    regionMesh.NumNodesByRef((uint)(topologyReference.ReferenceId), NodeTypeEnum.NodeType_Mid, out numNodesMid);
+                    regionMesh.NumNodesByRef(topologyReference.ReferenceId, NodeTypeEnum.NodeType_Mid, out numNodesMid);
                     ulong numNodesCorner;
-                    regionMesh.NumNodesByRef((uint)(topologyReference.ReferenceId), NodeTypeEnum.NodeType_Corner, out numNodesCorner);
+                    regionMesh.NumNodesByRef(topologyReference.ReferenceId, NodeTypeEnum.NodeType_Corner, out numNodesCorner);
                     ulong numNodesShared;
-                    regionMesh.NumNodesByRef((uint)(topologyReference.ReferenceId), NodeTypeEnum.NodeType_Shared, out numNodesShared);
+                    regionMesh.NumNodesByRef(topologyReference.ReferenceId, NodeTypeEnum.NodeType_Shared, out numNodesShared);
                     numMidNodes = (int)numNodesMid;
                     numCornerNodes = (int)numNodesCorner;
                     numSharedNodes = (int)numNodesShared;

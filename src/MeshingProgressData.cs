@@ -10,8 +10,6 @@ namespace LorlaLin
 
     using AnsysInterfaces.Progress;
 
-    using AsmMeshingDriver = Ansys.Common.Interop.AnsMeshingDriver;
-
     using OblaLio;
     using OblaLio.Collections;
 
@@ -46,14 +44,14 @@ namespace LorlaLin
     /// </summary>
     public delegate void ProgressSubTaskUpdatedHandler(
         object sender, 
-        ProgressSubTaskUpdatedEventArgs sLoader);
+        ProgressSubTaskUpdatedEventArgs e);
 
     /// <summary>
     /// The overall progress updated handler.
     /// </summary>
     public delegate void OverallProgressUpdatedHandler(
         object sender, 
-        OverallProgressEventArgs sLoader);
+        OverallProgressEventArgs e);
 
     /// <summary>
     /// Fired by the meshing progress controller to indicate an update to one of it subtasks.

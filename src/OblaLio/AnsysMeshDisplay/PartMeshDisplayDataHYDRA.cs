@@ -425,8 +425,8 @@ namespace OblaLio.AnsysMeshDisplay
         {
             var results = (Vector3[])renderingObject;
 
-            IAnsysTopologyReference refId = _modelManager.QueryHelper.GetTopologyReferenceFromEvaluation(topologyEval);
-            if (refId == null)
+            IAnsysTopologyReference edgeRef = _modelManager.QueryHelper.GetTopologyReferenceFromEvaluation(topologyEval);
+            if (edgeRef == null)
             {
                 return null;
             }
@@ -435,7 +435,7 @@ namespace OblaLio.AnsysMeshDisplay
             if (RegionMesh == null)
                 return null;
 
-            IAnsPointDataColl edgeSizingPoints = RegionMesh.RegionMeshDisplay.GetEdgeSizingAnnotation(refId.ReferenceId);
+            IAnsPointDataColl edgeSizingPoints = RegionMesh.RegionMeshDisplay.GetEdgeSizingAnnotation(edgeRef.ReferenceId);
 
             if(edgeSizingPoints == null)
                 return null;
@@ -446,7 +446,7 @@ namespace OblaLio.AnsysMeshDisplay
                 return null;
             
             ulong numNodes;
-            RegionMesh.NumNodesByRef(refId.ReferenceId, NodeTypeEnum.PRIMEREG_VERTEX_BOUND, out numNodes);
+            RegionMesh.NumNodesByRef(edgeRef.ReferenceId, NodeTypeEnum.PRIMEREG_VERTEX_BOUND, out numNodes);
 
             var stride = numNodes != 0 ? 3 : 2;
 
@@ -540,7 +540,7 @@ namespace OblaLio.AnsysMeshDisplay
                         continue;
 
                     // compare occurrences - if the occurrence has a parent with a path - then use it as the topo ref
-                    var sameFace = Occurrence.GetEquivalentOccurrence(body as IEvaluation, nominalFace);
+                    var sameFace = Occurrence.GetEquivalentOccurrence(body, nominalFace);
                     if (sameFace != null)
                     {
                         topoRef = _modelManager.QueryHelper.GetTopologyReferenceFromMoniker(sameFace.Moniker);
