@@ -583,9 +583,6 @@ namespace Ansys.Common.Interop.HydraMesh
     }
 
     /// <summary>
-    /// The mesh of one body (a region cell) of a region mesh.
-    /// </summary>
-    /// <summary>
     /// The mesh of one body, or (face index 0..5) of one of its faces: the face's nodes and surface elements.
     /// </summary>
     public class PrincipalRegionMesh : IPrincipalRegionMesh

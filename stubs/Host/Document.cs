@@ -177,7 +177,7 @@ namespace OblaLio
     }
 
     /// <summary>
-    /// A part (design component) of the document: holds box bodies, beams, and (HOST-MESH) mesh settings and controls.
+    /// A part (design component) of the document: holds box bodies, beams, and mesh settings and controls.
     /// Its reference id is the part id the meshing engine knows.
     /// </summary>
     public class Part : DocObject, IPart

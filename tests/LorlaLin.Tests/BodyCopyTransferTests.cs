@@ -8,7 +8,7 @@ using Xunit;
 namespace LorlaLinTests
 {
     /// <summary>
-    /// Job 12: the host copies a body (NominalBody.NominalBodyCopied); LorlaLin gives the copy the source's mesh
+    /// The host copies a body (NominalBody.NominalBodyCopied); LorlaLin gives the copy the source's mesh
     /// settings and controls and, when the source was meshed, caches the copy's topology for the mesh to be propagated.
     /// </summary>
     public class BodyCopyTransferTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace LorlaLinTests
 {
     /// <summary>
-    /// Job 11: the host meshes both bodies, tracks the part, then creates, changes and deletes mesh controls of each
+    /// The host meshes both bodies, tracks the part, then creates, changes and deletes mesh controls of each
     /// kind; HasUpdates, Updates and HighlightTopology tell what to mesh again. Both bodies sit in one part, so a
     /// touched meshed body also flags its meshed neighbour (shared topology).
     /// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace LorlaLinTests
 {
-    /// <summary>Jobs 16 and 17: the AMM export (zip of ACMO, PMDB and meshing state) and the Fluent MSH export.</summary>
+    /// <summary>The AMM export (zip of ACMO, PMDB and meshing state) and the Fluent MSH export.</summary>
     public class ExportTests
     {
         private static string NewDir(string name)

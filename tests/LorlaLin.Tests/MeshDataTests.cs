@@ -16,7 +16,7 @@ using Xunit;
 
 namespace LorlaLinTests
 {
-    /// <summary>Jobs 7 to 10: mesh statistics, metrics, display data, global mesh options.</summary>
+    /// <summary>Mesh statistics, metrics, display data, global mesh options.</summary>
     public class MeshDataTests
     {
         private static double Value(Dictionary<string, string> settings, string name)

@@ -11,7 +11,7 @@ using Plugin = OblaLio.LorlaLin.LorlaLin;
 
 namespace LorlaLinTests
 {
-    /// <summary>Jobs 3 to 6: mesh state queries and edits, delete and undo, save and reload, logs.</summary>
+    /// <summary>Mesh state queries and edits, delete and undo, save and reload, logs.</summary>
     public class MeshStateTests
     {
         private static IList<IAnsysTopologyReference> Refs(params IAnsysTopologyReference[] refs) => refs.ToList();
